@@ -1,0 +1,8 @@
+/// <summary>
+/// Axis a drag is constrained to.
+/// </summary>
+public enum DragAxis
+{
+    X,
+    Y
+}

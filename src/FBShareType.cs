@@ -1,0 +1,7 @@
+/// <summary>
+/// Kind of share action offered.
+/// </summary>
+public enum FBShareType
+{
+    LINK_ON_GAME
+}

@@ -1,0 +1,43 @@
+using UnityEngine;
+using DG.Tweening;
+
+public class Level019Numbers : MonoBehaviour
+{
+    public Level019Jar jar;
+    /// <summary>
+    /// The paired target; the jar is finished only when both have been shown.
+    /// </summary>
+    public Level019Numbers another;
+    public Transform pouringJar;
+    public bool isShowed { get; private set; }
+    public TutorialStar star;
+
+    public const float showTime = 0.75f;
+
+    void Start()
+    {
+        star.Show();
+        isShowed = false;
+    }
+
+    public void Show()
+    {
+        star.Complete();
+        isShowed = true;
+        jar.SetVisibility(false);
+        pouringJar.gameObject.SetActive(true);
+        GetComponent<SpriteRenderer>().DOFade(1, showTime);
+        pouringJar.DOShakeScale(showTime, 0.2f);
+        transform.GetChild(0).GetComponent<SpriteRenderer>().DOFade(1, showTime).OnComplete(()=>
+        {
+            // Whichever target finishes second sees the other shown and empties the jar.
+            if (another.isShowed)
+                jar.Finished();
+            // The jar returns to its drag start position and becomes visible again even after
+            // Finished.
+            jar.transform.DOMove(jar.GetComponent<Entity>().startPosition, 0.3f);
+            jar.SetVisibility(true);
+            pouringJar.gameObject.SetActive(false);
+        });
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Chair sizes used in level 47.
+/// </summary>
+public enum Level047ChairType
+{
+    SMALL,
+    MIDDLE,
+    BIG
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Side to tilt toward.
+/// </summary>
+public enum TillDirection
+{
+    LEFT, RIGHT
+}

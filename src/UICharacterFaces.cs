@@ -1,0 +1,9 @@
+/// <summary>
+/// Facial expressions for the UI character.
+/// </summary>
+public enum UICharacterFaces
+{
+	NORMAL,
+	SCARED,
+	POCKER,
+}

@@ -5,5 +5,6 @@ public enum UICharacterSprite
 {
 	BEAUTY,
 	BEAST,
-	FLOWER
+	FLOWER,
+	PATRICK
 }

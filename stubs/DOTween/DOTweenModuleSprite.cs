@@ -1,0 +1,31 @@
+// Stand-in for DOTween's sprite module: fading and colouring a SpriteRenderer.
+using UnityEngine;
+
+namespace DG.Tweening
+{
+	public static class DOTweenModuleSprite
+	{
+		// Tweens only the alpha; red, green and blue keep whatever they hold at each frame.
+		public static Tweener DOFade (this SpriteRenderer target, float endValue, float duration)
+		{
+			float startValue = 0;
+			return TweenManager.Add (new Tweener (target, duration,
+				() => startValue = target.color.a,
+				progress =>
+				{
+					Color color = target.color;
+					color.a = Mathf.LerpUnclamped (startValue, endValue, progress);
+					target.color = color;
+				}));
+		}
+
+		// Tweens all four channels, alpha included.
+		public static Tweener DOColor (this SpriteRenderer target, Color endValue, float duration)
+		{
+			Color startValue = endValue;
+			return TweenManager.Add (new Tweener (target, duration,
+				() => startValue = target.color,
+				progress => target.color = Color.LerpUnclamped (startValue, endValue, progress)));
+		}
+	}
+}

@@ -1,0 +1,34 @@
+// Stand-in for DOTween's UI module: fading a UI Image or Text.
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace DG.Tweening
+{
+	public static class DOTweenModuleUI
+	{
+		// Tweens only the alpha; red, green and blue keep whatever they hold at each frame.
+		public static Tweener DOFade (this Image target, float endValue, float duration)
+		{
+			return FadeTween (target, endValue, duration);
+		}
+
+		// Tweens only the alpha; red, green and blue keep whatever they hold at each frame.
+		public static Tweener DOFade (this Text target, float endValue, float duration)
+		{
+			return FadeTween (target, endValue, duration);
+		}
+
+		private static Tweener FadeTween (Graphic target, float endValue, float duration)
+		{
+			float startValue = 0;
+			return TweenManager.Add (new Tweener (target, duration,
+				() => startValue = target.color.a,
+				progress =>
+				{
+					Color color = target.color;
+					color.a = Mathf.LerpUnclamped (startValue, endValue, progress);
+					target.color = color;
+				}));
+		}
+	}
+}

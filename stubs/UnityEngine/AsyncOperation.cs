@@ -1,0 +1,11 @@
+// Stand-in for the Unity engine's AsyncOperation: a background operation; here every one is done at once.
+namespace UnityEngine
+{
+	public class AsyncOperation
+	{
+		public bool isDone
+		{
+			get { return true; }
+		}
+	}
+}

@@ -1,0 +1,23 @@
+// Stand-in for the Unity engine's GUIStyle: how an immediate-mode GUI element lays out its text.
+namespace UnityEngine
+{
+	public sealed class GUIStyle
+	{
+		public bool wordWrap { get; set; }
+
+		public TextAnchor alignment { get; set; }
+	}
+
+	public enum TextAnchor
+	{
+		UpperLeft,
+		UpperCenter,
+		UpperRight,
+		MiddleLeft,
+		MiddleCenter,
+		MiddleRight,
+		LowerLeft,
+		LowerCenter,
+		LowerRight
+	}
+}

@@ -1,0 +1,42 @@
+// Stand-in for the Unity engine's Color32: RGBA with byte components in 0..255, convertible to and from Color.
+using System;
+using System.Globalization;
+
+namespace UnityEngine
+{
+	public struct Color32
+	{
+		public byte r;
+		public byte g;
+		public byte b;
+		public byte a;
+
+		public Color32 (byte r, byte g, byte b, byte a)
+		{
+			this.r = r;
+			this.g = g;
+			this.b = b;
+			this.a = a;
+		}
+
+		public static implicit operator Color (Color32 color)
+		{
+			return new Color (color.r / 255f, color.g / 255f, color.b / 255f, color.a / 255f);
+		}
+
+		public static implicit operator Color32 (Color color)
+		{
+			return new Color32 (ToByte (color.r), ToByte (color.g), ToByte (color.b), ToByte (color.a));
+		}
+
+		public override string ToString ()
+		{
+			return string.Format (CultureInfo.InvariantCulture, "RGBA({0}, {1}, {2}, {3})", r, g, b, a);
+		}
+
+		private static byte ToByte (float component)
+		{
+			return (byte)Math.Round (Mathf.Clamp01 (component) * 255f);
+		}
+	}
+}

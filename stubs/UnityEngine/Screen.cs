@@ -1,0 +1,16 @@
+// Stand-in for the Unity engine's Screen: a fixed portrait screen; one screen unit is one world unit.
+namespace UnityEngine
+{
+	public static class Screen
+	{
+		public static int width
+		{
+			get { return 720; }
+		}
+
+		public static int height
+		{
+			get { return 1280; }
+		}
+	}
+}

@@ -1,0 +1,25 @@
+// Stand-in for the Unity engine's Time: frame length and game time, advanced by EngineHost.Step.
+namespace UnityEngine
+{
+	public static class Time
+	{
+		// Tolerance for waits and invokes, so 30 frames of 1/30 s reach one second despite float rounding.
+		internal const double epsilon = 1e-5;
+
+		// Game time kept in double so long runs do not drift.
+		internal static double timeValue;
+
+		public static float deltaTime { get; internal set; } = 1f / 30f;
+
+		public static float time
+		{
+			get { return (float)timeValue; }
+		}
+
+		internal static void Reset ()
+		{
+			timeValue = 0;
+			deltaTime = 1f / 30f;
+		}
+	}
+}

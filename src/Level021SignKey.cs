@@ -11,8 +11,8 @@ public class Level021SignKey : TapBehaviour
     {
         entity.onUse.AddAction(() =>
         {
-            // Same collider is enabled again after the fades.
-            GetComponent<Collider2D>().enabled = true;
+            // Kept off until the fades end, so a tap cannot reveal the key mid-fade.
+            GetComponent<Collider2D>().enabled = false;
             unknown.DOFade(0, 0.3f).OnComplete(()=>
             {
                 key.DOFade(1, 0.3f).OnComplete(()=>

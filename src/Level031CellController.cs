@@ -12,15 +12,16 @@ public class Level031CellController : MonoBehaviour {
 
     /// <summary>
     /// Called when the board appears and whenever a cell goes dark. It lights one randomly picked
-    /// cell.
+    /// cell, never the one lit last.
     /// </summary>
     public void Show()
     {
         int rand;
         do
         {
-            rand = Random.Range(0, cells.Length - 1);
-        } while (rand == n);
+            rand = Random.Range(0, cells.Length);
+        } while (rand == n && cells.Length > 1);
+        n = (sbyte)rand;
         cells[rand].Show();
     }
 

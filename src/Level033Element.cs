@@ -79,7 +79,8 @@ public class Level033Element : TapBehaviour
 
     public void Deactivate()
     {
-        star.Complete();
+        if (star != null)
+            star.Complete();
         GetComponent<Collider2D>().enabled = false;
     }
 }

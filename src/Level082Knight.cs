@@ -86,8 +86,8 @@ public class Level082Knight : MonoBehaviour
     private void OpenWallPatch()
     {
         wallStar.Complete();
-        // Target Y is taken from the tile's local position, not the wall patch's.
-        wallPath.DOLocalMoveY(tile.transform.localPosition.y - 1f, 0.6f).SetEase(Ease.InOutExpo);
+        // The wall patch drops one unit from where it is, as the tile did.
+        wallPath.DOLocalMoveY(wallPath.localPosition.y - 1f, 0.6f).SetEase(Ease.InOutExpo);
         wallPath.GetComponent<SpriteRenderer>().DOFade(0, 0.4f).SetDelay(0.2f);
         IsWallPatchOpened = true;
     }

@@ -1,4 +1,11 @@
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using GameAnalyticsSDK;
 using SmartLocalization;
 using SmartLocalization.Editor;
@@ -108,23 +115,44 @@ public class ShellTests : GameTest
 	[Fact]
 	public void HelpWindowSellsTheWalkthroughAndTheSkip ()
 	{
+		// The connection check's request goes through a proxy on this machine: closed, then answering.
+		TcpListener internet = new TcpListener (IPAddress.Loopback, 0);
+		internet.Start ();
+		int port = ((IPEndPoint)internet.LocalEndpoint).Port;
+		internet.Stop ();
+		HttpClient.DefaultProxy = new WebProxy ("http://127.0.0.1:" + port);
 		Level (7, root => { });
-		UIHelpWindow help = Get ("HelpWindow").GetComponent<UIHelpWindow> ();
 		Preferences.SetBalance (30);
 		Tap ("HelpButton");
-		Assert.True (Get ("LoadingTab").activeSelf);
-		// The connection check is a real request: wait for it in real time. Without a connection
-		// (as here) the connection tab shows, with one the purchase tab.
-		for (int frame = 0; frame < 600 && Get ("LoadingTab").activeSelf; frame++)
+		Connect ();
+		Assert.True (Get ("ConnectionTab").activeSelf);
+		internet = new TcpListener (IPAddress.Loopback, port);
+		internet.Start ();
+		Task.Run (() =>
 		{
-			System.Threading.Thread.Sleep (25);
-			Run (0.05f);
-		}
-		Assert.NotEqual (Get ("ConnectionTab").activeSelf, Get ("PurchaseTab").activeSelf);
-		help.Purchase ();
+			while (true)
+			{
+				using (TcpClient client = internet.AcceptTcpClient ())
+				using (StreamReader request = new StreamReader (client.GetStream ()))
+				{
+					while (request.ReadLine () != "")
+					{
+					}
+					byte[] answer = Encoding.ASCII.GetBytes ("HTTP/1.1 200 OK\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+					client.GetStream ().Write (answer, 0, answer.Length);
+				}
+			}
+		});
+		Tap ("RetryButton");
+		Connect ();
+		Tap ("PurchaseButton");
 		Assert.True (Get ("StoreWindow").activeSelf);
+		Tap ("StoreWindow/CloseButton");
 		Preferences.SetBalance (180);
-		help.Purchase ();
+		Tap ("PurchaseButton");
+		Connect ();
+		internet.Stop ();
+		Assert.True (Get ("WatchTab").activeSelf);
 		Assert.True (Preferences.WalkthroughtUnlocked (7));
 		Assert.Contains ("Level007.mp4", string.Join (" ", AndroidJavaClass.calls));
 		Assert.Contains ("UnlockWalkthrough:7", GameAnalytics.designEvents);
@@ -139,6 +167,15 @@ public class ShellTests : GameTest
 		Tap ("SkipButton");
 		Assert.Equal ("Error", AudioManager.Instance.playedSounds.Last ());
 		Assert.Equal (120, Preferences.GetBalance ());
+	}
+
+	private void Connect ()
+	{
+		for (int frame = 0; frame < 400 && Get ("LoadingTab").activeSelf; frame++)
+		{
+			Thread.Sleep (25);
+			Run (0.05f);
+		}
 	}
 
 	[Fact]

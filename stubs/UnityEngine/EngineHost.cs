@@ -71,7 +71,7 @@ namespace UnityEngine
 			PlayerPrefs.Reload ();
 		}
 
-		// One frame: time, Start, FixedUpdate, Update, due invokes, coroutines, tweens, LateUpdate, pending destroys.
+		// One frame: time, Start, FixedUpdate, moving bodies, Update, due invokes, coroutines, tweens, LateUpdate, pending destroys.
 		public static void Step (float deltaTime = 1f / 30f)
 		{
 			frameCount++;
@@ -80,6 +80,7 @@ namespace UnityEngine
 			Input.BeginFrame ();
 			RunStarts ();
 			SendToRunning ("FixedUpdate");
+			MoveBodies (deltaTime);
 			SendToRunning ("Update");
 			RunInvokes ();
 			RunCoroutines ();
@@ -87,6 +88,19 @@ namespace UnityEngine
 			SendToRunning ("LateUpdate");
 			DestroyPending ();
 			Input.EndFrame ();
+		}
+
+		// The only physics: dynamic bodies of active objects move by their velocity.
+		private static void MoveBodies (float deltaTime)
+		{
+			foreach (GameObject gameObject in gameObjects.ToArray ())
+			{
+				Rigidbody2D body = gameObject.activeInHierarchy ? gameObject.GetComponent<Rigidbody2D> () : null;
+				if (body != null && body.bodyType == RigidbodyType2D.Dynamic)
+				{
+					gameObject.transform.position += (Vector3)(body.velocity * deltaTime);
+				}
+			}
 		}
 
 		public static void RunFor (float seconds, float deltaTime = 1f / 30f)

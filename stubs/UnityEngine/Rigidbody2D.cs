@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine's Rigidbody2D: no physics runs; forces only add up into the velocity.
+// Stand-in for the Unity engine's Rigidbody2D: forces add up into the velocity, and a dynamic body moves by it each
+// frame (EngineHost); there are no collisions and no gravity.
 namespace UnityEngine
 {
 	public sealed class Rigidbody2D : Component
@@ -8,10 +9,10 @@ namespace UnityEngine
 		[field: SerializeField]
 		public RigidbodyType2D bodyType { get; set; }
 
-		// Adds the force to the velocity (unit mass, one second).
+		// Adds the force over this frame to the velocity (unit mass).
 		public void AddForce (Vector2 force)
 		{
-			velocity += force;
+			velocity += force * Time.deltaTime;
 		}
 	}
 

@@ -1,4 +1,5 @@
 // Stand-in for the Unity engine's WWW: a real HTTP GET, started when constructed and finished in the background.
+// Each request takes the process's proxy setting (HttpClient.DefaultProxy) as it is when the request starts.
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -7,8 +8,6 @@ namespace UnityEngine
 {
 	public sealed class WWW
 	{
-		private static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds (10) };
-
 		private readonly Task<string> request;
 
 		public WWW (string url)
@@ -18,6 +17,7 @@ namespace UnityEngine
 
 		private static async Task<string> Fetch (string url)
 		{
+			using (HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds (10) })
 			using (HttpResponseMessage response = await client.GetAsync (url).ConfigureAwait (false))
 			{
 				response.EnsureSuccessStatusCode ();

@@ -45,6 +45,8 @@ public class Level041Table : Slide
 
     private void OnSlide()
     {
+        // Slides after the fourth, until the table is disabled, find no book left.
+        if (bookId > 3) return;
         AudioManager.Instance.PlaySound("AxeHit");
         // The x move and the delayed full move overlap, giving a sideways push before the drop.
         books[bookId].DOLocalMoveX(booksOnFloorPos[bookId].x, 0.3f);
@@ -61,7 +63,6 @@ public class Level041Table : Slide
                 coin.ShowCoin();
             }
         });
-        // A slide after the fourth, before the table is disabled, would index past the four books.
         bookId++;
     }
 }

@@ -8,7 +8,7 @@ public class Level049Candle : Drag
     public Collider2D gem;
 
     /// <summary>
-    /// Dragging the candle hands the hint to the gem and makes it draggable.
+    /// Dragging the candle all the way hands the hint to the gem and makes it draggable.
     /// </summary>
     public override void Start()
     {
@@ -16,7 +16,7 @@ public class Level049Candle : Drag
         
         star.Show();
 
-        onDrag.AddAction(() =>
+        onComplete.AddAction(() =>
         {
             star.Complete();
             gemStar.Show();

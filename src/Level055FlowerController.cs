@@ -8,7 +8,7 @@ using UnityEngine;
 public class Level055FlowerController : TapBehaviour
 {
 	/// <summary>
-	/// Set once every part is right; nothing here sets it back.
+	/// Set once every part is right; from then on the flower and its parts ignore taps.
 	/// </summary>
 	public bool isComplete
 	{
@@ -27,6 +27,7 @@ public class Level055FlowerController : TapBehaviour
 
 	public override void OnTap(Vector2 tapPosition)
 	{
+		if (isComplete) return;
 		// Closing goes through the same toggle that the door uses to open it.
 		GetComponent<Collider2D>().enabled = false;
 		door.GetComponent<Collider2D>().enabled = true;

@@ -32,6 +32,7 @@ public class Level055FlowerPart : TapBehaviour
 
 	public override void OnTap(Vector2 tapPosition)
 	{
+		if (controller.isComplete) return;
 		AudioManager.Instance.PlaySound("Drop");
 		// Purple is treated as the last color in the cycle. Other colors move to the next enum
 		// value, so the cycle follows the order of the enum.

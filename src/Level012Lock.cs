@@ -39,15 +39,13 @@ public class Level012Lock : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Wraps out-of-range states, for example 4 becomes 0, 5 becomes 1 and -1 becomes 3. The
-	/// formula differs for large values: 7 becomes 0.
+	/// Wraps out-of-range states, for example 4 becomes 0, 6 becomes 2 and -1 becomes 3.
 	/// </summary>
 	private void GetValidState(int currentState)
 	{
 		if (currentState > 3)
 		{
-			int temp = currentState % 3;
-			state = temp - 1;
+			state = currentState % 4;
 		}
 		else if (currentState < 0)
 		{

@@ -26,13 +26,12 @@ public class Level017PuzzlePart : TapBehaviour
     public override void OnTap(Vector2 tapPosition)
     {
         AudioManager.Instance.PlaySound("MenuClick");
-        IsComplete = true;
         star.Complete();
         GetComponent<Collider2D>().enabled = false;
         rend.sprite = validSprite;
-        // The controller is checked only after the half-second move, so the last part is in place
-        // before completion.
-        transform.DOLocalMove(validPosition, 0.5f).OnComplete(() => controller.CheckPuzzle());
+        // The part counts as complete only when its half-second move ends, so the last part is in
+        // place before completion and only its callback completes the puzzle.
+        transform.DOLocalMove(validPosition, 0.5f).OnComplete(() => { IsComplete = true; controller.CheckPuzzle(); });
     }
 
     public void Hide()

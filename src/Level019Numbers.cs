@@ -30,13 +30,12 @@ public class Level019Numbers : MonoBehaviour
         pouringJar.DOShakeScale(showTime, 0.2f);
         transform.GetChild(0).GetComponent<SpriteRenderer>().DOFade(1, showTime).OnComplete(()=>
         {
-            // Whichever target finishes second sees the other shown and empties the jar.
-            if (another.isShowed)
-                jar.Finished();
-            // The jar returns to its drag start position and becomes visible again even after
-            // Finished.
+            // The jar returns to its drag start position and becomes visible again; whichever
+            // target finishes second sees the other shown and then empties the jar.
             jar.transform.DOMove(jar.GetComponent<Entity>().startPosition, 0.3f);
             jar.SetVisibility(true);
+            if (another.isShowed)
+                jar.Finished();
             pouringJar.gameObject.SetActive(false);
         });
     }

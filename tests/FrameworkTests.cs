@@ -19,29 +19,15 @@ public class FrameworkTests : GameTest
 		get { return AudioManager.Instance.playedSounds; }
 	}
 
-	private static T Add<T> (GameObject root, string name, float x, float y, params Type[] types) where T : Component
-	{
-		GameObject made = Make (name, root.transform, new Vector3 (x, y, 0f), types);
-		return made.GetComponent<T> () ?? made.AddComponent<T> ();
-	}
-
 	private GameObject CodeLevel (int id, string password)
 	{
 		return Level (id, root =>
 		{
-			Keyboard keyboard = Add<Keyboard> (root, "Keyboard", 0f, 0f, typeof (BoxCollider2D));
-			keyboard.controller = root.GetComponent<LocationController> ();
-			keyboard.starKeyboard = Add<TutorialStar> (root, "Star", 0f, 1f);
+			Keyboard keyboard = Add<Keyboard> ("Keyboard", 0f, 0f, box);
+			keyboard.controller = controller;
+			keyboard.starKeyboard = Add<TutorialStar> ("Star", 0f, 1f);
 			keyboard.password = password;
 		});
-	}
-
-	private static void Press (params string[] symbols)
-	{
-		foreach (string symbol in symbols)
-		{
-			UIKeyboardController.Instance.PressKey (symbol);
-		}
 	}
 
 	[Fact]
@@ -49,9 +35,9 @@ public class FrameworkTests : GameTest
 	{
 		GameObject level = Level (6, root =>
 		{
-			Entity item = Add<Entity> (root, "Key", -2f, 0f, typeof (BoxCollider2D));
-			item.objects.Add (Add<Transform> (root, "Chest", 3f, 0f));
-			item.objects.Add (Add<Transform> (root, "Lock", 2f, 0f));
+			Entity item = Add<Entity> ("Key", -2f, 0f, box);
+			item.objects.Add (Spot ("Chest", 3f, 0f));
+			item.objects.Add (Spot ("Lock", 2f, 0f));
 		});
 		Entity key = Find (level, "Key").GetComponent<Entity> ();
 		int resets = 0;
@@ -79,12 +65,12 @@ public class FrameworkTests : GameTest
 		GameObject level = Level (8, root =>
 		{
 			Level008Water water = root.AddComponent<Level008Water> ();
-			water.starWater = water.starLock = Add<TutorialStar> (root, "Star", 0f, 0f);
-			water.bucketEntity = Add<Entity> (root, "Bucket", -3f, 0f);
-			water.bucketEntity.objects.Add (Add<Transform> (root, "Well", 3f, 0f));
-			water.keyEntity = Add<Entity> (root, "Key", 0f, -3f);
-			water.bucketWater = Add<SpriteRenderer> (root, "BucketWater", -3f, 0f);
-			water.bush = Add<SpriteRenderer> (root, "Bush", 0f, 3f);
+			water.starWater = water.starLock = Add<TutorialStar> ("Star", 0f, 0f);
+			water.bucketEntity = Add<Entity> ("Bucket", -3f, 0f);
+			water.bucketEntity.objects.Add (Spot ("Well", 3f, 0f));
+			water.keyEntity = Add<Entity> ("Key", 0f, -3f);
+			water.bucketWater = Add<SpriteRenderer> ("BucketWater", -3f, 0f);
+			water.bush = Add<SpriteRenderer> ("Bush", 0f, 3f);
 		});
 		Entity bucket = Find (level, "Bucket").GetComponent<Entity> ();
 		Transform bush = Find (level, "Bush").transform;
@@ -101,14 +87,14 @@ public class FrameworkTests : GameTest
 	[Fact]
 	public void CloseHandlerRemovingItselfSkipsNoOtherAndTheClearingOneEndsThemAll ()
 	{
-		Level (50, root => Add<Clip050_1> (root, "Clip", 0f, 0f));
+		Level (50, root => Add<Clip050_1> ("Clip", 0f, 0f));
 		Run (5f);
 		int closed = 0;
 		UICharacterWindow.Instance.onClose.AddAction (() => closed++);
 		UICharacterWindow.Instance.AddedEvents (null);
 		for (int i = 0; i < 2; i++)
 		{
-			Tap ("CharacterWindow/CloseButton");
+			Click ("CharacterWindow/CloseButton");
 			UIManager.Instance.ShowCharacterWindow (Vector2.zero, Vector2.zero, "LabelLevel051Notification", UICharacterPages.messagePage, UICharacterSprite.BEAST);
 		}
 		Assert.Equal (1, closed);
@@ -121,20 +107,20 @@ public class FrameworkTests : GameTest
 		EngineHost.CreatePrefab ("Levels/Level038", root => root.AddComponent<LocationController> ().id = 38);
 		GameObject keyboard = Find (CodeLevel (36, "42"), "Keyboard");
 		EngineHost.Tap (keyboard);
-		Press ("4", "2");
+		Type ("42");
 		Run (0.5f);
 		EngineHost.Tap (keyboard);
-		Press ("4", "2");
+		Type ("42");
 		// A second completion would restart the 1 s fade and load level 37 0.5 s later.
 		Run (1.7f);
 		Assert.Equal (37, GameManager.Instance.currentLocationController.id);
 		Assert.Equal (37, Preferences.GetLastOpenedLevelID ());
 		Preferences.SetLastOpenedLevelID (60);
 		Preferences.SetBalance (120);
-		Tap ("HelpButton");
+		Click ("HelpButton");
 		Run (0.1f);
-		Tap ("PassTabButton");
-		Tap ("SkipButton");
+		Click ("PassTabButton");
+		Click ("SkipButton");
 		Run (2.2f);
 		Assert.Equal (38, GameManager.Instance.currentLocationController.id);
 		Assert.Equal (60, Preferences.GetLastOpenedLevelID ());
@@ -145,11 +131,11 @@ public class FrameworkTests : GameTest
 	{
 		GameObject level = CodeLevel (19, "731");
 		EngineHost.Tap (Find (level, "Keyboard"));
-		Press ("7");
+		Type ("7");
 		Assert.DoesNotContain ("Error", Sounds);
-		Press ("5");
+		Type ("5");
 		Assert.Equal ("Error", Sounds.Last ());
-		Press ("7", "3", "1");
+		Type ("731");
 		Assert.False (Find (level, "Star").activeSelf);
 		Assert.False (Get ("KeyboardPanel").activeSelf);
 		Assert.True (level.GetComponent<LocationController> ().IsCompleteLevel ());
@@ -159,7 +145,7 @@ public class FrameworkTests : GameTest
 	[Fact]
 	public void SwipeRaisesTheEventOfItsLongerAxisAndAShortOneNothing ()
 	{
-		GameObject chair = Find (Level (29, root => Add<Slide> (root, "Chair", 0f, 0f, typeof (BoxCollider2D))), "Chair");
+		GameObject chair = Find (Level (29, root => Add<Slide> ("Chair", 0f, 0f, box)), "Chair");
 		Slide slide = chair.GetComponent<Slide> ();
 		List<string> swipes = new List<string> ();
 		slide.onLeftSlide.AddAction (() => swipes.Add ("left"));
@@ -178,8 +164,8 @@ public class FrameworkTests : GameTest
 	{
 		GameObject level = Level (4, root =>
 		{
-			Add<Till> (root, "Left", 0f, 0f);
-			Till right = Add<Till> (root, "Right", 0f, 0f);
+			Add<Till> ("Left", 0f, 0f);
+			Till right = Add<Till> ("Right", 0f, 0f);
 			right.direction = TillDirection.RIGHT;
 			right.angle = 30f;
 		});
@@ -198,18 +184,10 @@ public class FrameworkTests : GameTest
 		}
 	}
 
-	private static void Shake (float x)
-	{
-		EngineHost.SetAcceleration (new Vector3 (x, 0f, -1f));
-		EngineHost.Step ();
-		EngineHost.SetAcceleration (new Vector3 (0f, 0f, -1f));
-		EngineHost.Step ();
-	}
-
 	[Fact]
 	public void ShakeRaisesItsEventOnceWhileActive ()
 	{
-		ShakePhone phone = Find (Level (64, root => Add<ShakePhone> (root, "Shelf", 0f, 0f)), "Shelf").GetComponent<ShakePhone> ();
+		ShakePhone phone = Find (Level (64, root => Add<ShakePhone> ("Shelf", 0f, 0f)), "Shelf").GetComponent<ShakePhone> ();
 		int shakes = 0;
 		phone.onShakeComplete.AddAction (() => shakes++);
 		Shake (1.2f);

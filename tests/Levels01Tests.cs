@@ -1,100 +1,11 @@
-using System;
 using UnityEngine;
 using Xunit;
 
 public class Levels01Tests : GameTest
 {
-	private static readonly Type box = typeof (BoxCollider2D), sprite = typeof (SpriteRenderer);
-	private Transform scene;
-	private GameObject level;
-	private TutorialStar star;
-
-	private void Build (int id, Action<LocationController> build)
-	{
-		level = Level (id, root =>
-		{
-			scene = root.transform;
-			star = Add<TutorialStar> ("Star", 0, 0);
-			star.gameObject.SetActive (false);
-			build (root.GetComponent<LocationController> ());
-		});
-	}
-
-	private T Add<T> (string name, float x, float y, params Type[] types) where T : Component
-	{
-		GameObject made = Make (name, scene, new Vector3 (x, y, 0), types);
-		return made.GetComponent<T> () ?? made.AddComponent<T> ();
-	}
-
 	private SpriteRenderer Sprite (string name, float x = 0, float y = 0)
 	{
 		return Add<SpriteRenderer> (name, x, y);
-	}
-
-	private Entity Item (string name, float x, float y, bool on, params Transform[] targets)
-	{
-		Entity item = Add<Entity> (name, x, y, box, sprite);
-		item.GetComponent<Collider2D> ().enabled = on;
-		item.objects.AddRange (targets);
-		return item;
-	}
-
-	private static T Clear<T> (T component) where T : Component
-	{
-		component.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 0);
-		return component;
-	}
-
-	private static T Off<T> (T component) where T : Component
-	{
-		component.GetComponent<Collider2D> ().enabled = false;
-		return component;
-	}
-
-	private Coin NewCoin ()
-	{
-		return Off (Clear (Add<Coin> ("Coin", 4, 4, box, sprite)));
-	}
-
-	private GameObject Get (string name)
-	{
-		return Find (level, name);
-	}
-
-	private void Tap (params string[] names)
-	{
-		foreach (string name in names)
-		{
-			EngineHost.Tap (Get (name));
-		}
-	}
-
-	private void DragTo (string name, string target, float seconds = 0.5f)
-	{
-		EngineHost.Drag (Get (name), Get (target).transform.position);
-		Run (seconds);
-	}
-
-	private void Move (string name, float x, float y, float seconds = 0.5f, int steps = 5)
-	{
-		GameObject moved = Get (name);
-		EngineHost.Drag (moved, moved.transform.position + new Vector3 (x, y, 0), steps);
-		Run (seconds);
-	}
-
-	private void Collect ()
-	{
-		int balance = PreferencesManager.Instance.GetBalance ();
-		Tap ("Coin");
-		int added = PreferencesManager.Instance.GetBalance ();
-		Tap ("Coin");
-		Assert.True (added > balance && PreferencesManager.Instance.GetBalance () == added);
-	}
-
-	private static void Done (int id)
-	{
-		Assert.True (GameManager.Instance.currentLocationController.IsCompleteLevel ());
-		Assert.Equal (id + 1, PreferencesManager.Instance.GetLastOpenedLevelID ());
 	}
 
 	[Fact]
@@ -105,7 +16,7 @@ public class Levels01Tests : GameTest
 		Run (2);
 		level = GameManager.Instance.currentLocation;
 		Tap ("WoodPlank3", "WoodPlank1");
-		Assert.False (GameManager.Instance.currentLocationController.IsCompleteLevel ());
+		Assert.False (IsComplete ());
 		Tap ("WoodPlank2");
 		Done (1);
 	}
@@ -113,7 +24,7 @@ public class Levels01Tests : GameTest
 	[Fact]
 	public void Level002 ()
 	{
-		Build (2, controller =>
+		Build (2, () =>
 		{
 			Level002Lock lockOnDoor = Add<Level002Lock> ("Lock", 3, 0, sprite);
 			lockOnDoor.keyEntity = Item ("Key", 0, -1, true, lockOnDoor.transform);
@@ -125,7 +36,8 @@ public class Levels01Tests : GameTest
 			bush.key = lockOnDoor.keyEntity.transform;
 			bush.locker = lockOnDoor.transform;
 		});
-		Move ("Bush", -1.5f, 0, 0.6f);
+		Swipe ("Bush", -1.5f, 0);
+		Run (0.6f);
 		DragTo ("Key", "Lock", 0.6f);
 		Done (2);
 	}
@@ -133,7 +45,7 @@ public class Levels01Tests : GameTest
 	[Fact]
 	public void Level003 ()
 	{
-		Build (3, controller =>
+		Build (3, () =>
 		{
 			Level003LeversController panel = Add<Level003LeversController> ("Panel", 0, 0);
 			panel.controller = controller;
@@ -142,7 +54,7 @@ public class Levels01Tests : GameTest
 			for (int i = 0; i < 3; i++)
 			{
 				Level003Lever lever = panel.levers[i] = Add<Level003Lever> ("Lever" + i, i - 1, 0, box);
-				lever.leverStick = Add<Transform> ("Stick" + i, i - 1, 1);
+				lever.leverStick = Spot ("Stick" + i, i - 1, 1);
 				lever.leversController = panel;
 				lever.star = star;
 			}
@@ -157,7 +69,7 @@ public class Levels01Tests : GameTest
 	[Fact]
 	public void Level004 ()
 	{
-		Build (4, controller =>
+		Build (4, () =>
 		{
 			Level004Door door = Add<Level004Door> ("Door", 3, 0);
 			door.controller = controller;
@@ -192,25 +104,26 @@ public class Levels01Tests : GameTest
 	[Fact]
 	public void Level006 ()
 	{
-		Build (6, controller =>
+		Build (6, () =>
 		{
 			Level006DragChain chain = Add<Level006DragChain> ("Chain", 0, 0, box);
 			chain.dragAxis = DragAxis.Y;
 			chain.dragTo = -2;
 			chain.limit = 0.3f;
-			chain.door = Add<Transform> ("Door", 2, 0.55f);
+			chain.door = Spot ("Door", 2, 0.55f);
 			chain.controller = controller;
 			chain.starChain = star;
 		});
-		Move ("Chain", 0, -2, 0.6f);
-		Assert.Equal (3.55f, Get ("Door").transform.localPosition.y, 2);
+		Swipe ("Chain", 0, -2);
+		Run (0.6f);
+		Assert.Equal (3.55f, Find ("Door").transform.localPosition.y, 2);
 		Done (6);
 	}
 
 	[Fact]
 	public void Level007 ()
 	{
-		Build (7, controller =>
+		Build (7, () =>
 		{
 			Level007Door door = Add<Level007Door> ("Door", 0, 0);
 			door.controller = controller;
@@ -230,33 +143,33 @@ public class Levels01Tests : GameTest
 		Collect ();
 		DragTo ("Oil", "Anchor0");
 		DragTo ("Crowbar", "Locker", 1.1f);
-		Assert.False (GameManager.Instance.currentLocationController.IsCompleteLevel ());
+		Assert.False (IsComplete ());
 		DragTo ("Oil", "Anchor1", 0.1f);
-		Assert.Null (Get ("Oil"));
+		Assert.Null (Find ("Oil"));
 		Done (7);
 	}
 
 	[Fact]
 	public void Level008 ()
 	{
-		Build (8, controller =>
+		Build (8, () =>
 		{
 			Level008Water water = Add<Level008Water> ("Tap", -3, 2, box);
 			water.controller = controller;
 			water.starLock = water.starKey = water.starBucket = water.starWater = star;
-			water.door = Add<Transform> ("Door", 3, 0);
+			water.door = Spot ("Door", 3, 0);
 			water.bush = Sprite ("Bush", 0, 2);
 			water.roses = Clear (Sprite ("Roses", 0, 2));
 			water.bucketWater = Clear (Sprite ("BucketWater"));
 			water.fog = Add<ParticleSystem> ("Fog", 0, 0);
-			water.bucketEntity = Item ("Bucket", 0, -3, false, Add<Transform> ("Source", -3, 0));
+			water.bucketEntity = Item ("Bucket", 0, -3, false, Spot ("Source", -3, 0));
 			water.keyEntity = Clear (Item ("Key", 0, 2, false, water.door));
 		});
 		Tap ("Tap");
 		DragTo ("Bucket", "Source");
 		DragTo ("Bucket", "Bush", 1);
 		DragTo ("Bucket", "Bush", 1);
-		Assert.Equal (1, Get ("Roses").GetComponent<SpriteRenderer> ().color.a);
+		Assert.Equal (1, Alpha ("Roses"));
 		DragTo ("Key", "Door", 0.1f);
 		Done (8);
 	}
@@ -264,7 +177,7 @@ public class Levels01Tests : GameTest
 	[Fact]
 	public void Level009 ()
 	{
-		Build (9, controller =>
+		Build (9, () =>
 		{
 			Level009PartsController panel = Add<Level009PartsController> ("Panel", 0, 0);
 			panel.controller = controller;
@@ -279,17 +192,19 @@ public class Levels01Tests : GameTest
 				part.star = star;
 			}
 		});
-		Move ("Part0", 2, 0);
-		Assert.False (GameManager.Instance.currentLocationController.IsCompleteLevel ());
-		Move ("Part1", 1, 0);
-		Assert.Equal (1.59f, Get ("Part1").transform.localPosition.x, 2);
+		Swipe ("Part0", 2, 0);
+		Run (0.5f);
+		Assert.False (IsComplete ());
+		Swipe ("Part1", 1, 0);
+		Run (0.5f);
+		Assert.Equal (1.59f, Find ("Part1").transform.localPosition.x, 2);
 		Done (9);
 	}
 
 	[Fact]
 	public void Level010 ()
 	{
-		Build (10, controller =>
+		Build (10, () =>
 		{
 			Level010Door door = Add<Level010Door> ("Door", 3, 0);
 			door.controller = controller;
@@ -317,21 +232,18 @@ public class Levels01Tests : GameTest
 	[Fact]
 	public void Level011 ()
 	{
-		Build (11, controller =>
+		Build (11, () =>
 		{
 			Level011Keyboard keyboard = Add<Level011Keyboard> ("Keyboard", 0, 0, box);
 			keyboard.controller = controller;
 			keyboard.password = "2718";
 			keyboard.starKeyboard = keyboard.starKey = keyboard.starLock = star;
-			keyboard.door = Add<Transform> ("Door", 3, 0);
+			keyboard.door = Spot ("Door", 3, 0);
 			keyboard.key = Clear (Item ("Key", -2, 0, false, keyboard.door)).GetComponent<SpriteRenderer> ();
 			keyboard.chestTop = Clear (Sprite ("ChestTop"));
 		});
 		Tap ("Keyboard");
-		foreach (char symbol in "2718")
-		{
-			UIKeyboardController.Instance.PressKey (symbol.ToString ());
-		}
+		Type ("2718");
 		Run (0.5f);
 		DragTo ("Key", "Door", 0.1f);
 		Done (11);
@@ -340,7 +252,7 @@ public class Levels01Tests : GameTest
 	[Fact]
 	public void Level012 ()
 	{
-		Build (12, controller =>
+		Build (12, () =>
 		{
 			Level012LocksController panel = Add<Level012LocksController> ("Panel", 0, 0);
 			panel.controller = controller;
@@ -364,7 +276,7 @@ public class Levels01Tests : GameTest
 		Run (0.3f);
 		Tap ("Book0");
 		Run (0.3f);
-		Assert.Equal (0.35f, Get ("Plank1").transform.localPosition.x, 2);
+		Assert.Equal (0.35f, Find ("Plank1").transform.localPosition.x, 2);
 		Tap ("Book1");
 		Run (0.3f);
 		Done (12);
@@ -374,7 +286,7 @@ public class Levels01Tests : GameTest
 	public void Level013 ()
 	{
 		string[] names = { "flowers", "chairWhite", "chairRed", "table", "armchair", "woodenChair" };
-		Build (13, controller =>
+		Build (13, () =>
 		{
 			Level013ElementsController panel = Add<Level013ElementsController> ("Panel", 0, 0);
 			panel.controller = controller;
@@ -388,11 +300,13 @@ public class Levels01Tests : GameTest
 				typeof (Level013ElementsController).GetField (names[i]).SetValue (panel, element);
 			}
 		});
-		Move ("table", 0, -2);
-		Assert.Equal (0, Get ("table").transform.localPosition.y);
+		Swipe ("table", 0, -2);
+		Run (0.5f);
+		Assert.Equal (0, Find ("table").transform.localPosition.y);
 		for (int i = 0; i < 6; i++)
 		{
-			Move (names[i], 0, -2);
+			Swipe (names[i], 0, -2);
+			Run (0.5f);
 		}
 		Collect ();
 		Done (13);
@@ -401,7 +315,7 @@ public class Levels01Tests : GameTest
 	[Fact]
 	public void Level014 ()
 	{
-		Build (14, controller =>
+		Build (14, () =>
 		{
 			Level014CellsController panel = Add<Level014CellsController> ("Panel", 0, 0);
 			panel.controller = controller;
@@ -422,8 +336,8 @@ public class Levels01Tests : GameTest
 			}
 		});
 		DragTo ("Part0", "Cell0");
-		Assert.Equal (Get ("Cell0").transform, Get ("Part0").transform.parent);
-		Assert.False (GameManager.Instance.currentLocationController.IsCompleteLevel ());
+		Assert.Equal (Find ("Cell0").transform, Find ("Part0").transform.parent);
+		Assert.False (IsComplete ());
 		Tap ("Part0");
 		Done (14);
 	}
@@ -431,7 +345,7 @@ public class Levels01Tests : GameTest
 	[Fact]
 	public void Level015 ()
 	{
-		Build (15, controller =>
+		Build (15, () =>
 		{
 			Level015Mop mop = Add<Level015Mop> ("Mop", 0.2f, 0, box);
 			mop.dirt = Sprite ("Dirt");
@@ -450,14 +364,15 @@ public class Levels01Tests : GameTest
 			Level015Shelf shelf = Off (Clear (Add<Level015Shelf> ("Shelf", 3, -2, box, sprite)));
 			shelf.handlerEntity = Item ("Handler", 3, 3, false, shelf.transform);
 			secretDoor.secretHandler = shelf.handlerEntity.GetComponent<Collider2D> ();
-			shelf.door = Add<Transform> ("Door", -3, -2);
+			shelf.door = Spot ("Door", -3, -2);
 			shelf.keyRend = Clear (Item ("Key", 0, -3, false, shelf.door)).GetComponent<SpriteRenderer> ();
 			shelf.handlerRend = Clear (Sprite ("HandlerOnShelf"));
 			shelf.controller = controller;
 			shelf.starDoor = shelf.starSecretHandler = shelf.starShelf = shelf.starKey = star;
 		});
-		Move ("Mop", -0.2f, 0, 0.1f, 30);
-		Assert.False (Get ("Mop").activeSelf);
+		Swipe ("Mop", -0.2f, 0, 30);
+		Run (0.1f);
+		Assert.False (Find ("Mop").activeSelf);
 		Tap ("Candles", "Candles");
 		Run (1);
 		Tap ("SecretDoor");
@@ -472,7 +387,7 @@ public class Levels01Tests : GameTest
 	[Fact]
 	public void Level016 ()
 	{
-		Build (16, controller =>
+		Build (16, () =>
 		{
 			Level016Controller panel = Add<Level016Controller> ("Panel", 0, 0);
 			panel.controller = controller;
@@ -497,9 +412,9 @@ public class Levels01Tests : GameTest
 		Tap ("Part0", "Torch");
 		Run (1.1f);
 		Tap ("Part0", "Part0", "Part1");
-		Assert.False (GameManager.Instance.currentLocationController.IsCompleteLevel ());
+		Assert.False (IsComplete ());
 		Tap ("Part0");
-		Assert.Equal (90, Get ("Part0").transform.eulerAngles.z, 1);
+		Assert.Equal (90, Find ("Part0").transform.eulerAngles.z, 1);
 		Collect ();
 		Done (16);
 	}
@@ -507,7 +422,7 @@ public class Levels01Tests : GameTest
 	[Fact]
 	public void Level017 ()
 	{
-		Build (17, controller =>
+		Build (17, () =>
 		{
 			Level017Controller panel = Add<Level017Controller> ("Panel", 0, 0);
 			panel.controller = controller;
@@ -525,7 +440,7 @@ public class Levels01Tests : GameTest
 		Run (0.3f);
 		Tap ("Part2");
 		Run (0.45f);
-		Assert.False (GameManager.Instance.currentLocationController.IsCompleteLevel ());
+		Assert.False (IsComplete ());
 		Run (0.4f);
 		Assert.Single (AudioManager.Instance.playedSounds, "Unlock");
 		Done (17);
@@ -534,18 +449,18 @@ public class Levels01Tests : GameTest
 	[Fact]
 	public void Level018 ()
 	{
-		Build (18, controller =>
+		Build (18, () =>
 		{
 			Level018Knight knight = Add<Level018Knight> ("Knight", 0, 0);
 			knight.knightIdle = Sprite ("Idle");
 			knight.knight = Sprite ("KnightBody");
 			knight.tile = Sprite ("Tile", 2, 0);
-			knight.hand = Add<Transform> ("Hand", 0, 1);
+			knight.hand = Spot ("Hand", 0, 1);
 			knight.daggerEntity = Item ("Dagger", 0, -3, false, knight.tile.transform);
 			knight.starDagger = knight.starHandler = star;
 			Level018Handler handler = Off (Add<Level018Handler> ("Handle", 2, 0, box));
 			knight.handler = handler.GetComponent<Collider2D> ();
-			handler.door = Add<Transform> ("Door", -2, 0);
+			handler.door = Spot ("Door", -2, 0);
 			handler.controller = controller;
 			handler.knight = knight;
 		});
@@ -559,7 +474,7 @@ public class Levels01Tests : GameTest
 	[Fact]
 	public void Level019 ()
 	{
-		Build (19, controller =>
+		Build (19, () =>
 		{
 			Level019Jar jar = Add<Level019Jar> ("Jar", 0, -3, box, sprite);
 			jar.star = star;
@@ -569,7 +484,7 @@ public class Levels01Tests : GameTest
 				numbers[i] = Clear (Add<Level019Numbers> ("Number" + i, 4 * i - 2, 0, sprite));
 				Clear (Sprite ("Digit" + i)).transform.SetParent (numbers[i].transform);
 				numbers[i].jar = jar;
-				numbers[i].pouringJar = Add<Transform> ("Pouring" + i, 0, 0);
+				numbers[i].pouringJar = Spot ("Pouring" + i, 0, 0);
 				numbers[i].pouringJar.gameObject.SetActive (false);
 				numbers[i].star = star;
 			}
@@ -579,8 +494,8 @@ public class Levels01Tests : GameTest
 		});
 		DragTo ("Jar", "Number1", 1.2f);
 		DragTo ("Jar", "Number0", 1.2f);
-		GameObject jarObject = Get ("Jar");
-		Assert.Equal (1, Get ("Digit0").GetComponent<SpriteRenderer> ().color.a);
+		GameObject jarObject = Find ("Jar");
+		Assert.Equal (1, Alpha ("Digit0"));
 		Assert.Equal (new Vector3 (0, -3, 0), jarObject.transform.position);
 		Assert.False (jarObject.GetComponent<Entity> ().enabled || jarObject.GetComponent<Collider2D> ().enabled);
 	}
@@ -588,11 +503,11 @@ public class Levels01Tests : GameTest
 	[Fact]
 	public void Level020 ()
 	{
-		Build (20, controller =>
+		Build (20, () =>
 		{
 			Level020Door door = Add<Level020Door> ("Door", 0, 3, sprite);
 			door.GetComponent<SpriteRenderer> ().color = Color.gray;
-			door.opened = Add<Transform> ("Opened", 0, 3).gameObject;
+			door.opened = Spot ("Opened", 0, 3).gameObject;
 			door.opened.SetActive (false);
 			door.controller = controller;
 			door.starLock = door.starKey = star;
@@ -609,10 +524,10 @@ public class Levels01Tests : GameTest
 			door.last = door.bricks[2];
 		});
 		Tap ("Brick0", "Brick2");
-		Assert.False (Get ("Light0").activeSelf);
+		Assert.False (Find ("Light0").activeSelf);
 		Tap ("Brick0", "Brick1", "Brick2");
 		DragTo ("Key", "Door", 0.8f);
-		Assert.False (GameManager.Instance.currentLocationController.IsCompleteLevel ());
+		Assert.False (IsComplete ());
 		DragTo ("Key", "Door", 0.1f);
 		Done (20);
 	}

@@ -4,94 +4,14 @@ using Xunit;
 
 public class Levels21Tests : GameTest
 {
-	private static readonly Type box = typeof (BoxCollider2D), sprite = typeof (SpriteRenderer);
-	private Transform scene;
-	private GameObject level;
-	private TutorialStar star;
-
-	private void Build (int id, Action<LocationController> build)
-	{
-		level = Level (id, root =>
-		{
-			scene = root.transform;
-			star = Add<TutorialStar> ("Star", 0, 0);
-			star.gameObject.SetActive (false);
-			build (root.GetComponent<LocationController> ());
-		});
-	}
-
-	private T Add<T> (string name, float x, float y, params Type[] types) where T : Component
-	{
-		GameObject made = Make (name, scene, new Vector3 (x, y, 0), types);
-		return made.GetComponent<T> () ?? made.AddComponent<T> ();
-	}
-
-	private Entity Item (string name, float x, float y, bool on, params Transform[] targets)
-	{
-		Entity item = Add<Entity> (name, x, y, box, sprite);
-		item.GetComponent<Collider2D> ().enabled = on;
-		item.objects.AddRange (targets);
-		return item;
-	}
-
-	private static T Clear<T> (T component) where T : Component
-	{
-		component.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 0);
-		return component;
-	}
-
-	private Coin NewCoin (float x, float y)
-	{
-		Coin coin = Clear (Add<Coin> ("Coin", x, y, box, sprite));
-		coin.GetComponent<Collider2D> ().enabled = false;
-		return coin;
-	}
-
-	private GameObject Get (string name)
-	{
-		return Find (level, name);
-	}
-
-	private void Tap (string name)
-	{
-		EngineHost.Tap (Get (name));
-	}
-
-	private void DragTo (string name, string target, float seconds = 0.5f)
-	{
-		EngineHost.Drag (Get (name), Get (target).transform.position);
-		Run (seconds);
-	}
-
-	private void Swipe (string name, float x, float y)
-	{
-		GameObject swiped = Get (name);
-		EngineHost.Drag (swiped, swiped.transform.position + new Vector3 (x, y, 0));
-	}
-
-	private void Collect ()
-	{
-		int balance = PreferencesManager.Instance.GetBalance ();
-		Tap ("Coin");
-		int added = PreferencesManager.Instance.GetBalance ();
-		Tap ("Coin");
-		Assert.True (added > balance && PreferencesManager.Instance.GetBalance () == added);
-	}
-
-	private static void Done (int id)
-	{
-		Assert.True (GameManager.Instance.currentLocationController.IsCompleteLevel ());
-		Assert.Equal (id + 1, PreferencesManager.Instance.GetLastOpenedLevelID ());
-	}
-
 	[Fact]
 	public void Level021 ()
 	{
-		Build (21, controller =>
+		Build (21, () =>
 		{
 			Level021BoilerDoor boiler = Add<Level021BoilerDoor> ("Boiler", -3, 0, box);
-			boiler.closed = Add<Transform> ("Closed", -3, 0).gameObject;
-			boiler.opened = Add<Transform> ("Opened", -3, 0).gameObject;
+			boiler.closed = Spot ("Closed", -3, 0).gameObject;
+			boiler.opened = Spot ("Opened", -3, 0).gameObject;
 			boiler.opened.SetActive (false);
 			Transform[] signs = new Transform[3];
 			Entity[] items = new Entity[3];
@@ -112,9 +32,8 @@ public class Levels21Tests : GameTest
 				sign.light = sign.GetComponent<SpriteRenderer> ();
 				sign.star = sign.nextStar = star;
 			}
-			Entity key = Clear (Item ("Key", 3, -1, false, Add<Transform> ("Door", 4, -3)));
-			Level021SignKey signKey = Add<Level021SignKey> ("SignKey", 3, 0, box, sprite);
-			signKey.GetComponent<Collider2D> ().enabled = false;
+			Entity key = Clear (Item ("Key", 3, -1, false, Spot ("Door", 4, -3)));
+			Level021SignKey signKey = Off (Add<Level021SignKey> ("SignKey", 3, 0, box, sprite));
 			signKey.unknown = signKey.GetComponent<SpriteRenderer> ();
 			signKey.key = key.GetComponent<SpriteRenderer> ();
 			signKey.entity = items[2];
@@ -123,15 +42,14 @@ public class Levels21Tests : GameTest
 			door.controller = controller;
 			door.starLock = star;
 		});
-		Tap ("Boiler");
-		Tap ("Bucket");
+		Tap ("Boiler", "Bucket");
 		Run (0.7f);
 		DragTo ("Item0", "Sign0");
 		DragTo ("Item1", "Sign1");
 		DragTo ("Item2", "Sign2", 0);
 		Tap ("SignKey");
 		Run (0.3f);
-		Assert.False (Get ("Key").GetComponent<Collider2D> ().enabled);
+		Assert.False (IsOn ("Key"));
 		Run (0.4f);
 		Tap ("SignKey");
 		Run (0.3f);
@@ -142,7 +60,7 @@ public class Levels21Tests : GameTest
 	[Fact]
 	public void Level022 ()
 	{
-		Build (22, controller =>
+		Build (22, () =>
 		{
 			Level022Key key = Item ("Key", 2, 1, false, Add<Transform> ("Lock", 3, -2, sprite)).gameObject.AddComponent<Level022Key> ();
 			key.controller = controller;
@@ -169,40 +87,39 @@ public class Levels21Tests : GameTest
 	[Fact]
 	public void Level024 ()
 	{
-		Build (24, controller =>
+		Build (24, () =>
 		{
 			Level024Portrait portrait = Add<Level024Portrait> ("Portrait", 0, 0);
 			portrait.controller = controller;
 			portrait.parts = new Entity[2];
 			for (int i = 0; i < 2; i++)
 			{
-				portrait.parts[i] = Item ("Part" + i, 4 * i - 2, -2, true, Add<Transform> ("Slot" + i, i * 2 - 1, 2));
+				portrait.parts[i] = Item ("Part" + i, 4 * i - 2, -2, true, Spot ("Slot" + i, i * 2 - 1, 2));
 				portrait.parts[i].gameObject.AddComponent<Level024Part> ().star = star;
 			}
-			portrait.portrait = Add<Transform> ("Picture", 0, 0).gameObject;
+			portrait.portrait = Spot ("Picture", 0, 0).gameObject;
 			portrait.portrait.SetActive (false);
 			portrait.character = Add<Character> ("Character", 0, 0);
 			portrait.character.enabled = false;
 		});
-		EngineHost.Drag (Get ("Part0"), Vector3.zero);
+		EngineHost.Drag (Find ("Part0"), Vector3.zero);
 		Run (0.4f);
 		DragTo ("Part0", "Slot0");
 		DragTo ("Part1", "Slot1");
 		Done (24);
-		Assert.True (Get ("Picture").activeSelf && Get ("Character").GetComponent<Character> ().enabled);
+		Assert.True (Find ("Picture").activeSelf && Find ("Character").GetComponent<Character> ().enabled);
 	}
 
 	[Fact]
 	public void Level025 ()
 	{
-		Build (25, controller =>
+		Build (25, () =>
 		{
-			Level025Jaw jaw = Add<Level025Jaw> ("Jaw", 0, -1, box);
-			jaw.GetComponent<Collider2D> ().enabled = false;
+			Level025Jaw jaw = Off (Add<Level025Jaw> ("Jaw", 0, -1, box));
 			jaw.keyStar = star;
-			jaw.open = Add<Transform> ("Open", 0, -1).gameObject;
+			jaw.open = Spot ("Open", 0, -1).gameObject;
 			jaw.open.SetActive (false);
-			jaw.keyEntity = Item ("Key", 1, -2, false, Add<Transform> ("Door", 3, 0));
+			jaw.keyEntity = Item ("Key", 1, -2, false, Spot ("Door", 3, 0));
 			jaw.key = jaw.keyEntity.GetComponent<Collider2D> ();
 			jaw.key.gameObject.SetActive (false);
 			jaw.controller = controller;
@@ -222,7 +139,7 @@ public class Levels21Tests : GameTest
 	[Fact]
 	public void Level023 ()
 	{
-		Build (23, controller =>
+		Build (23, () =>
 		{
 			Level023Key key = Item ("Key", 0, 2, true, Add<Transform> ("Lock", 2, -3, sprite)).gameObject.AddComponent<Level023Key> ();
 			key.gameObject.AddComponent<Rigidbody2D> ();
@@ -241,7 +158,7 @@ public class Levels21Tests : GameTest
 	[Fact]
 	public void Level026 ()
 	{
-		Build (26, controller =>
+		Build (26, () =>
 		{
 			Level026Key key = Item ("Key", 0, 3, false, Add<Transform> ("Door", 3, 0, sprite)).gameObject.AddComponent<Level026Key> ();
 			key.controller = controller;
@@ -250,8 +167,8 @@ public class Levels21Tests : GameTest
 			Level026Libra libra = Add<Level026Libra> ("Libra", 0, 1);
 			libra.star = star;
 			libra.balance = libra.transform;
-			libra.scale = Add<Transform> ("Pan", 0, 0);
-			libra.pumpkin = Add<Transform> ("Pumpkin", 1, 1);
+			libra.scale = Spot ("Pan", 0, 0);
+			libra.pumpkin = Spot ("Pumpkin", 1, 1);
 			libra.cage = Add<SpriteRenderer> ("Cage", 0, 3);
 			libra.key = key;
 			libra.foods = new Level026Food[2];
@@ -277,23 +194,23 @@ public class Levels21Tests : GameTest
 	[Fact]
 	public void Level027 ()
 	{
-		Build (27, controller =>
+		Build (27, () =>
 		{
 			Level027Valve valve = Add<Level027Valve> ("Valve", 0, 0, box);
 			valve.star = star;
 			valve.controller = controller;
 			valve.angles = new float[] { 30, -30 };
 		});
-		EngineHost.Drag (Get ("Valve"), new Vector3 (-1, 1, 0));
+		EngineHost.Drag (Find ("Valve"), new Vector3 (-1, 1, 0));
 		Run (0.3f);
-		EngineHost.Drag (Get ("Valve"), new Vector3 (-1, -1, 0));
+		EngineHost.Drag (Find ("Valve"), new Vector3 (-1, -1, 0));
 		Done (27);
 	}
 
 	[Fact]
 	public void Level028 ()
 	{
-		Build (28, controller =>
+		Build (28, () =>
 		{
 			Level028Gem[] gems = new Level028Gem[2];
 			for (int i = 0; i < 2; i++)
@@ -307,18 +224,17 @@ public class Levels21Tests : GameTest
 			}
 			gems[1].sprites[2] = Sprite.Create ("Green");
 		});
-		Tap ("Gem0");
-		Tap ("Gem1");
-		Assert.False (GameManager.Instance.currentLocationController.IsCompleteLevel ());
+		Tap ("Gem0", "Gem1");
+		Assert.False (IsComplete ());
 		Tap ("Gem1");
 		Done (28);
-		Assert.Equal ("Green", Get ("Gem1").GetComponent<SpriteRenderer> ().sprite.name);
+		Assert.Equal ("Green", Find ("Gem1").GetComponent<SpriteRenderer> ().sprite.name);
 	}
 
 	[Fact]
 	public void Level029 ()
 	{
-		Build (29, controller =>
+		Build (29, () =>
 		{
 			Level029Chair[] chairs = new Level029Chair[2];
 			for (int i = 0; i < 2; i++)
@@ -334,7 +250,7 @@ public class Levels21Tests : GameTest
 		});
 		Swipe ("Chair0", 1, 0);
 		Run (0.4f);
-		Assert.False (GameManager.Instance.currentLocationController.IsCompleteLevel ());
+		Assert.False (IsComplete ());
 		Swipe ("Chair1", 1, 0);
 		Done (29);
 	}
@@ -342,7 +258,7 @@ public class Levels21Tests : GameTest
 	[Fact]
 	public void Level030 ()
 	{
-		Build (30, controller =>
+		Build (30, () =>
 		{
 			Level030GlassController glasses = Add<Level030GlassController> ("Glasses", 0, 0);
 			glasses.validValue = new[] { "01", "10" };
@@ -360,12 +276,10 @@ public class Levels21Tests : GameTest
 			glasses.table = Add<SpriteRenderer> ("Table", 0, 0);
 		});
 		Run (3.5f);
-		Tap ("Glass0");
-		Tap ("Glass1");
+		Tap ("Glass0", "Glass1");
 		Run (4);
 		Collect ();
-		Tap ("Glass1");
-		Tap ("Glass0");
+		Tap ("Glass1", "Glass0");
 		Run (1.1f);
 		Done (30);
 	}
@@ -373,9 +287,9 @@ public class Levels21Tests : GameTest
 	[Fact]
 	public void Level031 ()
 	{
-		Build (31, controller =>
+		Build (31, () =>
 		{
-			Level031Key key = Clear (Item ("Key", 3, 3, false, Add<Transform> ("Door", 3, 0))).gameObject.AddComponent<Level031Key> ();
+			Level031Key key = Clear (Item ("Key", 3, 3, false, Spot ("Door", 3, 0))).gameObject.AddComponent<Level031Key> ();
 			key.controller = controller;
 			key.starDoor = key.starKey = star;
 			key.door = key.GetComponent<Entity> ().objects[0];
@@ -399,11 +313,11 @@ public class Levels21Tests : GameTest
 		});
 		Tap ("Board");
 		bool[] lit = new bool[2];
-		for (int frame = 0; frame < 300 && !Get ("Key").GetComponent<Collider2D> ().enabled; frame++)
+		for (int frame = 0; frame < 300 && !IsOn ("Key"); frame++)
 		{
 			for (int i = 0; i < 2; i++)
 			{
-				if (Get ("Cell" + i).GetComponent<SpriteRenderer> ().color.a >= 1)
+				if (Alpha ("Cell" + i) >= 1)
 				{
 					lit[i] = true;
 					if (frame > 150)
@@ -424,15 +338,15 @@ public class Levels21Tests : GameTest
 	[Fact]
 	public void Level032 ()
 	{
-		Build (32, controller =>
+		Build (32, () =>
 		{
-			Level032Key key = Clear (Item ("Key", 3, 3, false, Add<Transform> ("Door", 3, 0))).gameObject.AddComponent<Level032Key> ();
+			Level032Key key = Clear (Item ("Key", 3, 3, false, Spot ("Door", 3, 0))).gameObject.AddComponent<Level032Key> ();
 			key.controller = controller;
 			key.starDoor = key.starKey = star;
 			key.door = key.GetComponent<Entity> ().objects[0];
 			Level032Clock clock = Add<Level032Clock> ("Clock", -1.1f, 1.5f, sprite);
 			clock.clockStar = clock.topStar = clock.clockKeyStar = star;
-			clock.top = Item ("Top", 2, 2, false, Add<Transform> ("TopSpot", -1, 2)).transform;
+			clock.top = Item ("Top", 2, 2, false, Spot ("TopSpot", -1, 2)).transform;
 			clock.clockKeyEntity = Item ("ClockKey", 2, -3, true);
 			clock.close = clock.GetComponent<SpriteRenderer> ();
 			clock.open = Clear (Add<SpriteRenderer> ("Open", -1.1f, 1.5f));
@@ -457,7 +371,7 @@ public class Levels21Tests : GameTest
 			chair.brokenChair = Clear (Add<SpriteRenderer> ("Broken", -3, 0));
 			chair.gear = Clear (Find (scene.gameObject, "Gear1").GetComponent<SpriteRenderer> ());
 		});
-		EngineHost.Drag (Get ("Books"), new Vector3 (0, 2, 0));
+		EngineHost.Drag (Find ("Books"), new Vector3 (0, 2, 0));
 		Run (0.6f);
 		DragTo ("Scissors", "Chair");
 		for (int i = 0; i < 5; i++)
@@ -474,7 +388,7 @@ public class Levels21Tests : GameTest
 	[Fact]
 	public void Level033 ()
 	{
-		Build (33, controller =>
+		Build (33, () =>
 		{
 			Level033ElementController puzzle = Add<Level033ElementController> ("Puzzle", 0, 0);
 			puzzle.controller = controller;
@@ -500,9 +414,9 @@ public class Levels21Tests : GameTest
 	[Fact]
 	public void Level034 ()
 	{
-		Build (34, controller =>
+		Build (34, () =>
 		{
-			Level034Key key = Clear (Item ("Key", 3, 3, false, Add<Transform> ("Door", 3, 0))).gameObject.AddComponent<Level034Key> ();
+			Level034Key key = Clear (Item ("Key", 3, 3, false, Spot ("Door", 3, 0))).gameObject.AddComponent<Level034Key> ();
 			key.controller = controller;
 			key.starDoor = key.starKey = star;
 			key.door = key.GetComponent<Entity> ().objects[0];
@@ -512,7 +426,7 @@ public class Levels21Tests : GameTest
 			broom.key = key;
 			Level034Lamp lamp = Add<Level034Lamp> ("Lamp", 0, 3);
 			lamp.decors = new[] { Add<Level034Decor> ("Decor", 1, 2) };
-			lamp.decors[0].floor = Add<Transform> ("Floor", 0, -4);
+			lamp.decors[0].floor = Spot ("Floor", 0, -4);
 			lamp.keySphere = Add<SpriteRenderer> ("Sphere", 0, 2);
 			lamp.brokenGlass = broom.brokenGlass;
 			lamp.key = key;
@@ -527,14 +441,14 @@ public class Levels21Tests : GameTest
 		}
 		Run (0.5f);
 		Collect ();
-		Transform lamp = Get ("Lamp").transform;
-		for (int frame = 0; frame < 3000 && !Get ("Broom").GetComponent<Level034Broom> ().isActivate; frame++)
+		Transform lamp = Find ("Lamp").transform;
+		for (int frame = 0; frame < 3000 && !Find ("Broom").GetComponent<Level034Broom> ().isActivate; frame++)
 		{
 			float z = lamp.rotation.z;
 			EngineHost.Step ();
 			EngineHost.SetAcceleration (new Vector3 (lamp.rotation.z > z ? 0.01f : -0.01f, -1, 0));
 		}
-		EngineHost.Drag (Get ("Broom"), Get ("Glass").transform.position, 40);
+		EngineHost.Drag (Find ("Broom"), Find ("Glass").transform.position, 40);
 		Run (0.5f);
 		DragTo ("Key", "Door");
 		Done (34);
@@ -543,9 +457,9 @@ public class Levels21Tests : GameTest
 	[Fact]
 	public void Level035 ()
 	{
-		Build (35, controller =>
+		Build (35, () =>
 		{
-			Level035Key key = Clear (Item ("Key", 1, -2.6f, false, Add<Transform> ("Door", 3, 0))).gameObject.AddComponent<Level035Key> ();
+			Level035Key key = Clear (Item ("Key", 1, -2.6f, false, Spot ("Door", 3, 0))).gameObject.AddComponent<Level035Key> ();
 			key.controller = controller;
 			key.starDoor = key.starKey = star;
 			key.door = key.GetComponent<Entity> ().objects[0];
@@ -570,7 +484,7 @@ public class Levels21Tests : GameTest
 	[Fact]
 	public void Level036 ()
 	{
-		Build (36, controller =>
+		Build (36, () =>
 		{
 			Level036MatchBox matchBox = Item ("MatchBox", -2, -2, false).gameObject.AddComponent<Level036MatchBox> ();
 			matchBox.star = star;
@@ -578,8 +492,7 @@ public class Levels21Tests : GameTest
 			matchBox.columnRag.star = star;
 			matchBox.lampRag = Add<Level036TapRag> ("LampRag", 2, 2, box, sprite);
 			matchBox.lampRag.star = star;
-			matchBox.lamp = Add<Level036Lamp> ("Lamp", 2, 0, box, sprite);
-			matchBox.lamp.GetComponent<Collider2D> ().enabled = false;
+			matchBox.lamp = Off (Add<Level036Lamp> ("Lamp", 2, 0, box, sprite));
 			matchBox.lamp.star = star;
 			matchBox.lamp.lampFire = Sprite.Create ("Fire");
 			matchBox.lamp.lampRag = matchBox.lampRag;
@@ -589,21 +502,21 @@ public class Levels21Tests : GameTest
 		Swipe ("ColumnRag", 1, 0);
 		Tap ("LampRag");
 		DragTo ("MatchBox", "Lamp");
-		Assert.Equal ("Fire", Get ("Lamp").GetComponent<SpriteRenderer> ().sprite.name);
-		SpriteRenderer number = Get ("Number").GetComponent<SpriteRenderer> ();
+		Assert.Equal ("Fire", Find ("Lamp").GetComponent<SpriteRenderer> ().sprite.name);
+		SpriteRenderer number = Find ("Number").GetComponent<SpriteRenderer> ();
 		float seen = 0;
-		Get ("Lamp").GetComponent<Level036Lamp> ().onDrag.AddAction (() => seen = Math.Max (seen, number.color.a));
-		EngineHost.Drag (Get ("Lamp"), number.transform.position);
+		Find ("Lamp").GetComponent<Level036Lamp> ().onDrag.AddAction (() => seen = Math.Max (seen, number.color.a));
+		EngineHost.Drag (Find ("Lamp"), number.transform.position);
 		Assert.True (seen >= 1 && number.color.a == 0);
 		Swipe ("Rock", 0, 1);
 		Run (0.4f);
-		Assert.Equal (292, Get ("Rock").transform.eulerAngles.z, 1);
+		Assert.Equal (292, Find ("Rock").transform.eulerAngles.z, 1);
 	}
 
 	[Fact]
 	public void Level037 ()
 	{
-		Build (37, controller =>
+		Build (37, () =>
 		{
 			Level037Key key = Clear (Item ("Key", 1, 1, false, Add<Transform> ("Lock", 3, 0, sprite))).gameObject.AddComponent<Level037Key> ();
 			key.controller = controller;
@@ -635,13 +548,13 @@ public class Levels21Tests : GameTest
 	[Fact]
 	public void Level038 ()
 	{
-		Build (38, controller =>
+		Build (38, () =>
 		{
-			GameObject board = Add<Transform> ("Board", 0, 0).gameObject;
+			GameObject board = Spot ("Board", 0, 0).gameObject;
 			Level038CirclesController rings = Add<Level038CirclesController> ("Rings", 0, 0);
 			rings.controller = controller;
-			rings.lockpick = Add<Transform> ("Pick", 0, 0);
-			rings.lockpickMove = Add<Transform> ("PickMove", 0, 0);
+			rings.lockpick = Spot ("Pick", 0, 0);
+			rings.lockpickMove = Spot ("PickMove", 0, 0);
 			rings.parts = new[] { Add<SpriteRenderer> ("Part", 0, 0) };
 			rings.circles = new Level038Circle[2];
 			for (int i = 0; i < 2; i++)
@@ -654,7 +567,7 @@ public class Levels21Tests : GameTest
 				ring.lockpickPos = i;
 			}
 			board.SetActive (false);
-			Level038Lockpick lockpick = Item ("Lockpick", -3, -3, false, Add<Transform> ("Keyhole", 0, -1)).gameObject.AddComponent<Level038Lockpick> ();
+			Level038Lockpick lockpick = Item ("Lockpick", -3, -3, false, Spot ("Keyhole", 0, -1)).gameObject.AddComponent<Level038Lockpick> ();
 			lockpick.star = star;
 			lockpick.board = board;
 			for (int i = 1; i >= 0; i--)
@@ -680,7 +593,7 @@ public class Levels21Tests : GameTest
 	[Fact]
 	public void Level039 ()
 	{
-		Build (39, controller =>
+		Build (39, () =>
 		{
 			Level039Bell bell = Add<Level039Bell> ("Bell", 0, 2, box);
 			bell.star = star;
@@ -688,17 +601,16 @@ public class Levels21Tests : GameTest
 		});
 		Tap ("Bell");
 		Run (2);
-		Assert.Equal ("Cleaning", Get ("Bell").GetComponent<Animator> ().currentState);
+		Assert.Equal ("Cleaning", Find ("Bell").GetComponent<Animator> ().currentState);
 	}
 
 	[Fact]
 	public void Level040 ()
 	{
-		Build (40, controller =>
+		Build (40, () =>
 		{
-			Level040BigBook bigBook = Clear (Add<Level040BigBook> ("BigBook", 0, 0, box, sprite));
-			bigBook.GetComponent<Collider2D> ().enabled = false;
-			bigBook.keyRend = Clear (Item ("Key", 1, 1, false, Add<Transform> ("Door", 3, 0))).GetComponent<SpriteRenderer> ();
+			Level040BigBook bigBook = Off (Clear (Add<Level040BigBook> ("BigBook", 0, 0, box, sprite)));
+			bigBook.keyRend = Clear (Item ("Key", 1, 1, false, Spot ("Door", 3, 0))).GetComponent<SpriteRenderer> ();
 			bigBook.textMesh = Add<TextMesh> ("Text", 0, 0);
 			bigBook.textMesh.color = new Color (1, 1, 1, 0);
 			bigBook.door = bigBook.keyRend.GetComponent<Entity> ().objects[0];

@@ -4,122 +4,7 @@ using Xunit;
 
 public class Levels41Tests : GameTest
 {
-	private static readonly Type box = typeof (BoxCollider2D), sprite = typeof (SpriteRenderer), entity = typeof (Entity);
-	private Transform scene;
-	private GameObject level;
-	private TutorialStar star;
-	private LocationController controller;
-
-	private void Build (int id, Action build)
-	{
-		level = Level (id, root =>
-		{
-			scene = root.transform;
-			controller = root.GetComponent<LocationController> ();
-			star = Add<TutorialStar> ("Star", 0, 0);
-			star.gameObject.SetActive (false);
-			build ();
-		});
-	}
-
-	private T Add<T> (string name, float x, float y, params Type[] types) where T : Component
-	{
-		GameObject made = Make (name, scene, new Vector3 (x, y, 0), types);
-		return made.GetComponent<T> () ?? made.AddComponent<T> ();
-	}
-
-	private Transform Spot (string name, float x, float y)
-	{
-		return Add<Transform> (name, x, y);
-	}
-
-	private static T Off<T> (T component) where T : Component
-	{
-		component.GetComponent<Collider2D> ().enabled = false;
-		return component;
-	}
-
-	private static T Clear<T> (T component) where T : Component
-	{
-		component.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 0);
-		return component;
-	}
-
-	private Entity Item (string name, float x, float y, bool on, params Transform[] targets)
-	{
-		Entity item = Add<Entity> (name, x, y, box, sprite);
-		item.GetComponent<Collider2D> ().enabled = on;
-		item.objects.AddRange (targets);
-		return item;
-	}
-
-	private Coin NewCoin ()
-	{
-		return Off (Clear (Add<Coin> ("Coin", 4, 4, box, sprite)));
-	}
-
-	private GameObject At (string name)
-	{
-		return Find (level, name);
-	}
-
-	private void Hit (params string[] names)
-	{
-		foreach (string name in names)
-		{
-			EngineHost.Tap (At (name));
-		}
-	}
-
-	private void DragTo (string name, string target, float seconds = 0.5f)
-	{
-		EngineHost.Drag (At (name), At (target).transform.position);
-		Run (seconds);
-	}
-
-	private void Swipe (string name, float x, float y)
-	{
-		EngineHost.Drag (At (name), At (name).transform.position + new Vector3 (x, y, 0));
-	}
-
-	private static void Type (string code)
-	{
-		foreach (char key in code)
-		{
-			UIKeyboardController.Instance.PressKey (key.ToString ());
-		}
-	}
-
-	private bool IsOn (string name)
-	{
-		return At (name).GetComponent<Collider2D> ().enabled;
-	}
-
-	private float Alpha (string name)
-	{
-		return At (name).GetComponent<SpriteRenderer> ().color.a;
-	}
-
-	private void Collect ()
-	{
-		Run (0.4f);
-		Assert.Equal (1, Alpha ("Coin"), 2);
-		Hit ("Coin");
-		int balance = PreferencesManager.Instance.GetBalance ();
-		Hit ("Coin");
-		Assert.True (balance > 0 && PreferencesManager.Instance.GetBalance () == balance);
-	}
-
-	private static bool IsComplete ()
-	{
-		return GameManager.Instance.currentLocationController.IsCompleteLevel ();
-	}
-
-	private static void Done (int id)
-	{
-		Assert.True (IsComplete ());
-		Assert.Equal (id + 1, PreferencesManager.Instance.GetLastOpenedLevelID ());
-	}
+	private static readonly Type entity = typeof (Entity);
 
 	[Fact]
 	public void Level041 ()
@@ -143,7 +28,9 @@ public class Levels41Tests : GameTest
 			Swipe ("Table", -1, 0);
 		}
 		Run (0.7f);
-		Assert.Equal (-1.2f, At ("Book3").transform.position.x, 2);
+		Assert.Equal (-1.2f, Find ("Book3").transform.position.x, 2);
+		Run (0.4f);
+		Assert.Equal (1f, Alpha ("Coin"));
 		Collect ();
 		DragTo ("Key", "Door");
 		Done (41);
@@ -167,11 +54,13 @@ public class Levels41Tests : GameTest
 			items.coin = NewCoin ();
 			items.controller = controller;
 		});
-		Hit ("Item0", "Item1");
+		Tap ("Item0", "Item1");
+		Run (0.4f);
+		Assert.Equal (1f, Alpha ("Coin"));
 		Collect ();
-		Hit ("Item2");
+		Tap ("Item2");
 		Run (0.6f);
-		Assert.Equal (-2, At ("Item2").transform.position.y, 2);
+		Assert.Equal (-2, Find ("Item2").transform.position.y, 2);
 		Done (42);
 	}
 
@@ -192,7 +81,7 @@ public class Levels41Tests : GameTest
 			snake.controller = controller;
 		});
 		EngineHost.SetAcceleration (new Vector3 (-0.6f, -0.8f, 0));
-		Hit ("Snake");
+		Tap ("Snake");
 		Run (1.5f);
 		for (int i = 1; i <= 10; i++)
 		{
@@ -223,13 +112,13 @@ public class Levels41Tests : GameTest
 			parts.stars = new[] { star };
 			parts.controller = controller;
 		});
-		Hit ("Cell0");
+		Tap ("Cell0");
 		Run (1.2f);
 		Assert.Equal (0, Alpha ("Part1"), 2);
-		Hit ("Cell0", "Cell0", "Cell1");
+		Tap ("Cell0", "Cell0", "Cell1");
 		Run (0.4f);
-		Assert.Equal (0, Mathf.DeltaAngle (0, At ("Back0").transform.eulerAngles.z), 1);
-		Assert.False (At ("DoorBG").activeSelf);
+		Assert.Equal (0, Mathf.DeltaAngle (0, Find ("Back0").transform.eulerAngles.z), 1);
+		Assert.False (Find ("DoorBG").activeSelf);
 		Done (44);
 	}
 
@@ -256,10 +145,10 @@ public class Levels41Tests : GameTest
 			candle.letters = new[] { Clear (Add<SpriteRenderer> ("Letter", 0, 1)) };
 			candle.controller = stones;
 		});
-		Hit ("Candle");
+		Tap ("Candle");
 		Run (1);
 		Assert.Equal (0.4f, Alpha ("Letter"), 2);
-		Hit ("Stone2", "Stone2", "Stone2", "Stone0", "Stone1");
+		Tap ("Stone2", "Stone2", "Stone2", "Stone0", "Stone1");
 		Done (45);
 	}
 
@@ -283,8 +172,10 @@ public class Levels41Tests : GameTest
 			knives[0].another = knives[1];
 			knives[1].another = knives[0];
 		});
+		Run (0.4f);
+		Assert.Equal (1f, Alpha ("Coin"));
 		Collect ();
-		Level046Door door = At ("Gate").GetComponent<Level046Door> ();
+		Level046Door door = Find ("Gate").GetComponent<Level046Door> ();
 		for (int i = 0; i < 90 && !door.isUpside; i++)
 		{
 			EngineHost.Step ();
@@ -318,9 +209,9 @@ public class Levels41Tests : GameTest
 		});
 		foreach (char place in "01021201202101")
 		{
-			Hit ("Place" + place);
+			Tap ("Place" + place);
 		}
-		Assert.Equal (3, At ("Place1").transform.childCount);
+		Assert.Equal (3, Find ("Place1").transform.childCount);
 		Done (47);
 	}
 
@@ -345,10 +236,10 @@ public class Levels41Tests : GameTest
 			previous.door = Clear (Add<SpriteRenderer> ("Door", 4, 4));
 			previous.controller = controller;
 		});
-		Hit ("Stair0", "Stair1");
+		Tap ("Stair0", "Stair1");
 		Run (1.2f);
 		Assert.False (IsOn ("Stair1"));
-		Hit ("Stair0", "Stair1", "Stair2", "Stair3");
+		Tap ("Stair0", "Stair1", "Stair2", "Stair3");
 		Run (0.5f);
 		Done (48);
 	}
@@ -392,16 +283,16 @@ public class Levels41Tests : GameTest
 			rock.star = rock.gemStar = star;
 			rock.gem = gems[3].GetComponent<Collider2D> ();
 		});
-		EngineHost.Drag (At ("Candle"), new Vector3 (-2.5f, -2, 0));
+		EngineHost.Drag (Find ("Candle"), new Vector3 (-2.5f, -2, 0));
 		Assert.False (IsOn ("Gem0"));
-		EngineHost.Drag (At ("Candle"), new Vector3 (-1, -2, 0));
+		EngineHost.Drag (Find ("Candle"), new Vector3 (-1, -2, 0));
 		Swipe ("Pitcher", -1, 0);
 		Swipe ("Plant", 1, 0);
-		Hit ("Rock", "Rock", "Rock");
+		Tap ("Rock", "Rock", "Rock");
 		Run (1.2f);
 		DragTo ("Gem0", "Slot1");
 		DragTo ("Gem1", "Slot1");
-		Assert.Equal (-3, At ("Gem0").transform.position.x, 2);
+		Assert.Equal (-3, Find ("Gem0").transform.position.x, 2);
 		for (int i = 0; i < 4; i++)
 		{
 			DragTo ("Gem" + i, "Slot" + i);
@@ -441,11 +332,11 @@ public class Levels41Tests : GameTest
 				Off (Clear (gem));
 			}
 		});
-		EngineHost.Drag (At ("Chest"), new Vector3 (-1, 0, 0));
+		EngineHost.Drag (Find ("Chest"), new Vector3 (-1, 0, 0));
 		Run (0.6f);
 		DragTo ("Sword", "Bottle", 0.6f);
 		DragTo ("Bottle", "Door", 0.6f);
-		Hit ("Door");
+		Tap ("Door");
 		Run (1);
 		DragTo ("Gem0", "Gem1", 1.4f);
 		Done (50);
@@ -478,14 +369,15 @@ public class Levels41Tests : GameTest
 			shield.handle = chain.handles[1].GetComponent<Collider2D> ();
 			shield.coin = NewCoin ();
 		});
-		Hit ("Shield");
-		Run (0.7f);
+		Tap ("Shield");
+		Run (1.1f);
+		Assert.Equal (1f, Alpha ("Coin"));
 		Collect ();
 		DragTo ("Handle0", "HookR");
 		DragTo ("Handle1", "HookL");
 		foreach (char handle in "0101")
 		{
-			Hit ("Handle" + handle);
+			Tap ("Handle" + handle);
 			Run (0.4f);
 		}
 		Done (51);
@@ -521,7 +413,7 @@ public class Levels41Tests : GameTest
 		});
 		Swipe ("Spears", 0, -1);
 		Run (1.2f);
-		Hit ("Barrel");
+		Tap ("Barrel");
 		Run (0.7f);
 		DragTo ("Hammer", "Crack0", 2);
 		DragTo ("Hammer", "Crack1", 2);
@@ -556,7 +448,7 @@ public class Levels41Tests : GameTest
 			}
 		});
 		DragTo ("Stair0", "Stair2");
-		Assert.Equal (0, At ("Stair0").transform.position.x, 2);
+		Assert.Equal (0, Find ("Stair0").transform.position.x, 2);
 		DragTo ("Stair1", "Stair2", 0.9f);
 		Assert.Equal (1, Alpha ("Blue0"), 2);
 		Done (53);
@@ -581,10 +473,10 @@ public class Levels41Tests : GameTest
 		EngineHost.SetAcceleration (new Vector3 (-0.8f, -0.6f, 0));
 		Run (0.5f);
 		Assert.Equal (1, Alpha ("Number"), 2);
-		Hit ("Keys");
+		Tap ("Keys");
 		Type ("72");
 		Run (0.4f);
-		Assert.True (At ("Opened").activeSelf);
+		Assert.True (Find ("Opened").activeSelf);
 		Done (54);
 	}
 
@@ -617,21 +509,20 @@ public class Levels41Tests : GameTest
 			book.instruction = instruction.GetComponent<SpriteRenderer> ();
 		});
 		DragTo ("Key", "Chest", 0.4f);
-		Hit ("Book");
+		Tap ("Book");
 		Run (0.4f);
-		Hit ("Instruction");
+		Tap ("Instruction");
 		Run (0.7f);
 		Assert.True (IsOn ("Book"));
-		Hit ("Door");
+		Tap ("Door");
 		Run (0.4f);
-		Hit ("Part0", "Part1", "Part0", "Flower");
-		Assert.Equal (Level055FlowerColor.Pink, At ("Part0").GetComponent<Level055FlowerPart> ().currentColor);
+		Tap ("Part0", "Part1", "Part0", "Flower");
+		Assert.Equal (Level055FlowerColor.Pink, Find ("Part0").GetComponent<Level055FlowerPart> ().currentColor);
 		Assert.False (IsOn ("Door"));
 		Run (1.1f);
 		for (int i = 0; i < 4; i++)
 		{
-			Tap ("CharacterWindow/CloseButton");
-			Run (0.6f);
+			CloseDialog ();
 		}
 		Done (55);
 	}
@@ -661,12 +552,12 @@ public class Levels41Tests : GameTest
 			padlock.key = Item ("Key", 3, -3, false, padlock.transform);
 			keys.key = padlock.key.GetComponent<Collider2D> ();
 		});
-		Hit ("Candle");
+		Tap ("Candle");
 		Run (1.4f);
-		Hit ("Eye");
+		Tap ("Eye");
 		Run (1.4f);
-		Assert.Equal (2, At ("Ray").transform.localScale.x, 2);
-		Hit ("Keys");
+		Assert.Equal (2, Find ("Ray").transform.localScale.x, 2);
+		Tap ("Keys");
 		Type ("56");
 		Run (0.7f);
 		DragTo ("Key", "Lock", 0.9f);
@@ -699,9 +590,11 @@ public class Levels41Tests : GameTest
 		foreach (char book in "0120")
 		{
 			Assert.False (IsComplete ());
-			Hit ("Book" + book);
+			Tap ("Book" + book);
 			Run (0.6f);
 		}
+		Run (0.4f);
+		Assert.Equal (1f, Alpha ("Coin"));
 		Collect ();
 		Run (0.3f);
 		Done (57);
@@ -738,19 +631,19 @@ public class Levels41Tests : GameTest
 			broom.animator = Add<Animator> ("Cleaning", 1, 0);
 			broom.animator.enabled = false;
 		});
-		Hit ("Books", "Books", "Books");
+		Tap ("Books", "Books", "Books");
 		Run (0.6f);
-		EngineHost.Drag (At ("Apple"), new Vector3 (-0.56f, 3, 0));
-		Hit ("Bell", "Bell");
+		EngineHost.Drag (Find ("Apple"), new Vector3 (-0.56f, 3, 0));
+		Tap ("Bell", "Bell");
 		Swipe ("Shelf", 1, 0);
 		Run (1);
 		DragTo ("Broom", "Dirt", 0.4f);
-		Assert.Equal ("Level058Cleaning", At ("Cleaning").GetComponent<Animator> ().currentState);
+		Assert.Equal ("Level058Cleaning", Find ("Cleaning").GetComponent<Animator> ().currentState);
 		for (int i = 0; i < 3; i++)
 		{
-			Vector3 start = At ("Gem" + i).transform.position;
+			Vector3 start = Find ("Gem" + i).transform.position;
 			DragTo ("Gem" + i, "Slot", 0.4f);
-			Assert.True (start == At ("Gem" + i).transform.position);
+			Assert.True (start == Find ("Gem" + i).transform.position);
 		}
 		Assert.False (IsComplete ());
 	}
@@ -793,11 +686,11 @@ public class Levels41Tests : GameTest
 			book.key.door = book.key.GetComponent<Entity> ().objects[0];
 			book.key.star = book.key.doorStar = star;
 		});
-		Hit ("Book");
+		Tap ("Book");
 		Run (1.6f);
-		Hit ("Scroll");
+		Tap ("Scroll");
 		Run (0.6f);
-		Hit ("Red", "Yellow", "Red", "Blue", "Yellow", "Red", "Book");
+		Tap ("Red", "Yellow", "Red", "Blue", "Yellow", "Red", "Book");
 		Run (0.5f);
 		Assert.Equal (1, Alpha ("Sign1"), 2);
 		DragTo ("Key", "Door");

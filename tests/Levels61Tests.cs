@@ -5,26 +5,12 @@ using Xunit;
 
 public class Levels61Tests : GameTest
 {
-	private GameObject root;
-	private GameObject level;
-
-	private LocationController Controller => root.GetComponent<LocationController> ();
-
-	private void Play (int id, Action build)
-	{
-		level = Level (id, made =>
-		{
-			root = made;
-			build ();
-		});
-	}
-
 	// A level child with a sprite, a collider (off unless on) and T.
 	private T Node<T> (string name, float x = 0f, float y = 0f, bool on = true) where T : Component
 	{
-		GameObject made = Make (name, root.transform, new Vector3 (x, y, 0f), typeof (SpriteRenderer), typeof (BoxCollider2D));
+		T made = Add<T> (name, x, y, sprite, box);
 		made.GetComponent<Collider2D> ().enabled = on;
-		return made.GetComponent<T> () ?? made.AddComponent<T> ();
+		return made;
 	}
 
 	private SpriteRenderer Picture (string name, float x = 0f, float y = 0f, bool on = true)
@@ -32,21 +18,8 @@ public class Levels61Tests : GameTest
 		return Node<SpriteRenderer> (name, x, y, on);
 	}
 
-	private TutorialStar Star ()
-	{
-		TutorialStar star = Node<TutorialStar> ("Star");
-		star.gameObject.SetActive (false);
-		return star;
-	}
-
-	private Coin NewCoin ()
-	{
-		Coin coin = Node<Coin> ("Coin", 0f, 0f, false);
-		coin.GetComponent<SpriteRenderer> ().color = Color.clear;
-		return coin;
-	}
-
-	private static Entity Item (Component item, params Component[] targets)
+	// Makes the item's object an entity dragged onto the targets.
+	private static Entity MakeItem (Component item, params Component[] targets)
 	{
 		Entity entity = item.gameObject.AddComponent<Entity> ();
 		foreach (Component target in targets)
@@ -56,70 +29,14 @@ public class Levels61Tests : GameTest
 		return entity;
 	}
 
-	private GameObject Get (string name)
-	{
-		return Find (level, name);
-	}
-
-	private void Tap (string name)
-	{
-		EngineHost.Tap (Get (name));
-	}
-
-	private void Drop (string name, string target)
-	{
-		EngineHost.Drag (Get (name), Get (target).transform.position);
-	}
-
-	private void Swipe (string name, float x, float y)
-	{
-		EngineHost.Drag (Get (name), Get (name).transform.position + new Vector3 (x, y));
-	}
-
-	private static void Shake ()
-	{
-		EngineHost.SetAcceleration (new Vector3 (3f, 0f, 0f));
-		EngineHost.Step ();
-		EngineHost.SetAcceleration (new Vector3 (0f, 0f, -1f));
-		EngineHost.Step ();
-	}
-
-	private void CloseDialog ()
-	{
-		EngineHost.Tap (Find (Find (boot, "CharacterWindow"), "CloseButton"));
-		Run (0.6f);
-	}
-
-	private bool Enabled (string name)
-	{
-		return Get (name).GetComponent<Collider2D> ().enabled;
-	}
-
-	private void CollectCoin ()
-	{
-		Assert.Equal (1f, Get ("Coin").GetComponent<SpriteRenderer> ().color.a);
-		int balance = PreferencesManager.Instance.GetBalance ();
-		Tap ("Coin");
-		Tap ("Coin");
-		Assert.InRange (PreferencesManager.Instance.GetBalance () - balance, 3, 9);
-	}
-
-	private static void Completed ()
-	{
-		LocationController controller = GameManager.Instance.currentLocationController;
-		Assert.True (controller.IsCompleteLevel ());
-		Assert.Equal (controller.id + 1, PreferencesManager.Instance.GetLastOpenedLevelID ());
-	}
-
 	[Fact]
 	public void Level061 ()
 	{
-		Play (61, () =>
+		Build (61, () =>
 		{
-			TutorialStar star = Star ();
 			SpriteRenderer light = Picture ("Light");
 			Level061BookController books = Node<Level061BookController> ("Books");
-			books.controller = Controller;
+			books.controller = controller;
 			books.books = new Level061Book[2];
 			for (int i = 0; i < 2; i++)
 			{
@@ -135,20 +52,18 @@ public class Levels61Tests : GameTest
 			paper.fallen = light;
 		});
 		Swipe ("Paper", 0f, -1f);
-		Assert.False (Enabled ("Paper"));
-		Tap ("Book0");
-		Tap ("Book1");
+		Assert.False (IsOn ("Paper"));
+		Tap ("Book0", "Book1");
 		Run (0.6f);
-		Completed ();
-		Assert.Equal (1f, Get ("Book0").transform.position.x, 3);
+		Done (61);
+		Assert.Equal (1f, Find ("Book0").transform.position.x, 3);
 	}
 
 	[Fact]
 	public void Level062 ()
 	{
-		Play (62, () =>
+		Build (62, () =>
 		{
-			TutorialStar star = Star ();
 			Level062GameBoard board = Node<Level062GameBoard> ("Board");
 			board.star = star;
 			board.gameBoard = board.shelf = board.shadow = Picture ("Shelf");
@@ -156,34 +71,32 @@ public class Levels61Tests : GameTest
 			for (int i = 0; i < 10; i++)
 			{
 				board.gems[i] = Picture ("Gem" + i, i - 5f, 2f, false);
-				Item (board.gems[i], Picture ("Slot" + i, i - 5f, -2f));
+				MakeItem (board.gems[i], Picture ("Slot" + i, i - 5f, -2f));
 			}
 			Level062Key key = board.key = Node<Level062Key> ("Key", 0f, -4f, false);
-			key.controller = Controller;
+			key.controller = controller;
 			key.starDoor = key.starKey = star;
 			key.@lock = Picture ("Lock", 3f, -4f).transform;
-			Item (key, key.@lock);
+			MakeItem (key, key.@lock);
 		});
 		Tap ("Board");
 		Run (0.6f);
 		for (int i = 0; i < 10; i++)
 		{
-			Drop ("Gem" + i, "Slot" + i);
+			DragTo ("Gem" + i, "Slot" + i, 0);
 		}
 		Run (1.2f);
-		Drop ("Key", "Lock");
-		Run (1f);
-		Completed ();
+		DragTo ("Key", "Lock", 1f);
+		Done (62);
 	}
 
 	[Fact]
 	public void Level063 ()
 	{
-		Play (63, () =>
+		Build (63, () =>
 		{
-			TutorialStar star = Star ();
 			Level063CircleController circles = Node<Level063CircleController> ("Circles");
-			circles.controller = Controller;
+			circles.controller = controller;
 			circles.hint = circles.stain = Picture ("Hint");
 			circles.circles = new Level063Circle[2];
 			for (int i = 0; i < 2; i++)
@@ -197,42 +110,40 @@ public class Levels61Tests : GameTest
 			stain.star = star;
 			stain.paintStain = stain.GetComponent<SpriteRenderer> ();
 		});
-		EngineHost.Drag (Get ("Stain"), new Vector3 (0.2f, 0f), 40);
-		Assert.False (Enabled ("Stain"));
-		Tap ("Circle0");
-		Tap ("Circle1");
-		Completed ();
+		EngineHost.Drag (Find ("Stain"), new Vector3 (0.2f, 0f), 40);
+		Assert.False (IsOn ("Stain"));
+		Tap ("Circle0", "Circle1");
+		Done (63);
 	}
 
 	[Fact]
 	public void Level064 ()
 	{
-		Play (64, () =>
+		Build (64, () =>
 		{
 			Level064Shake shake = Node<Level064Shake> ("Shake");
-			shake.coin = NewCoin ();
+			shake.coin = NewCoin (0, 0);
 			shake.books = new[] { Picture ("Book").transform };
 			Level064Lever lever = shake.lever = Node<Level064Lever> ("Lever", 0f, 0f, false);
-			SpriteRenderer segment = Picture ("Segment");
-			segment.color = Color.clear;
+			SpriteRenderer segment = Clear (Picture ("Segment"));
 			lever.segments = new[] { segment, segment };
 			lever.values = new[] { "1" };
 		});
 		Shake ();
 		Run (0.8f);
-		CollectCoin ();
+		Assert.Equal (1f, Alpha ("Coin"));
+		Collect ();
 		Tap ("Lever");
 		Run (1.4f);
-		Assert.Equal (1f, Get ("Segment").GetComponent<SpriteRenderer> ().color.a);
-		Assert.Equal (-1.5f, Get ("Book").transform.position.y, 3);
+		Assert.Equal (1f, Alpha ("Segment"));
+		Assert.Equal (-1.5f, Find ("Book").transform.position.y, 3);
 	}
 
 	[Fact]
 	public void Level065 ()
 	{
-		Play (65, () =>
+		Build (65, () =>
 		{
-			TutorialStar star = Star ();
 			SpriteRenderer fallen = Picture ("Fallen");
 			Level065Mouse mouse = Node<Level065Mouse> ("Mouse", 0f, 0f, false);
 			Level065LeftColumn leftColumn = Node<Level065LeftColumn> ("LeftColumn", 0f, 0f, false);
@@ -263,9 +174,9 @@ public class Levels61Tests : GameTest
 			rightCurtain.curtain = rightCurtain.GetComponent<SpriteRenderer> ();
 			rightCurtain.fallen = rightCurtain.droppedkey = fallen;
 			rightCurtain.mouse = mouse.transform;
-			door.controller = Controller;
+			door.controller = controller;
 			door.star = star;
-			door.key = Item (key, door);
+			door.key = MakeItem (key, door);
 		});
 		CloseDialog ();
 		CloseDialog ();
@@ -274,22 +185,21 @@ public class Levels61Tests : GameTest
 			Tap (name);
 			Run (1.5f);
 		}
-		Drop ("Key", "Door");
-		Completed ();
+		DragTo ("Key", "Door", 0);
+		Done (65);
 	}
 
 	[Fact]
 	public void Level066 ()
 	{
-		Play (66, () =>
+		Build (66, () =>
 		{
-			TutorialStar star = Star ();
 			Level066Key key = Node<Level066Key> ("Key", 0f, 2f, false);
-			key.controller = Controller;
+			key.controller = controller;
 			key.keyStar = key.doorStar = star;
 			key.door = Picture ("Door", 3f, 2f).transform;
-			key.text = Make ("Text", root.transform, Vector3.zero, typeof (Text)).GetComponent<Text> ();
-			Item (key, key.door);
+			key.text = Add<Text> ("Text", 0f, 0f);
+			MakeItem (key, key.door);
 			for (int i = 0; i < 4; i++)
 			{
 				Level066Column column = Node<Level066Column> ("Column" + i, i * 2 - 3f, -1f);
@@ -299,7 +209,7 @@ public class Levels61Tests : GameTest
 				column.keyPart = Picture ("Part" + i).transform;
 				if (i == 0)
 				{
-					column.coin = NewCoin ();
+					column.coin = NewCoin (0, 0);
 					column.coin.transform.SetParent (column.transform);
 				}
 			}
@@ -309,18 +219,18 @@ public class Levels61Tests : GameTest
 			Tap ("Column" + i);
 		}
 		Run (1.8f);
-		CollectCoin ();
-		Drop ("Key", "Door");
-		Completed ();
+		Assert.Equal (1f, Alpha ("Coin"));
+		Collect ();
+		DragTo ("Key", "Door", 0);
+		Done (66);
 	}
 
 	[Fact]
 	public void Level067 ()
 	{
-		Play (67, () =>
+		Build (67, () =>
 		{
-			TutorialStar star = Star ();
-			GameObject game = Make ("GameScroll", root.transform, Vector3.zero);
+			GameObject game = Spot ("GameScroll", 0f, 0f).gameObject;
 			Level067Scroll scroll = Node<Level067Scroll> ("Scroll");
 			scroll.transform.SetParent (game.transform);
 			scroll.gameScroll = game;
@@ -339,30 +249,31 @@ public class Levels61Tests : GameTest
 			}
 			game.SetActive (false);
 			Level067Poster poster = Node<Level067Poster> ("Poster", 0f, 3f);
-			poster.controller = Controller;
+			poster.controller = controller;
 			poster.star = star;
 			poster.lightened = Picture ("Light");
 			poster.scroll = scroll;
 			poster.scrolls = new[] { scroll };
-			Node<Level067Shelf> ("Shelf").coin = NewCoin ();
+			Node<Level067Shelf> ("Shelf").coin = NewCoin (0, 0);
 		});
 		Tap ("Shelf");
 		Run (0.4f);
-		CollectCoin ();
+		Assert.Equal (1f, Alpha ("Coin"));
+		Collect ();
 		Tap ("Poster");
-		EngineHost.Drag (Get ("Scroll"), new Vector3 (2f, 0f), 10);
+		EngineHost.Drag (Find ("Scroll"), new Vector3 (2f, 0f), 10);
 		Run (1.1f);
-		Completed ();
-		Assert.False (Get ("GameScroll").activeSelf);
+		Done (67);
+		Assert.False (Find ("GameScroll").activeSelf);
 	}
 
 	[Fact]
 	public void Level068 ()
 	{
-		Play (68, () =>
+		Build (68, () =>
 		{
 			Level068ElementsController elements = Node<Level068ElementsController> ("Elements");
-			elements.controller = Controller;
+			elements.controller = controller;
 			elements.shuffling = "0";
 			Level068Element tile = Node<Level068Element> ("Tile", 1f);
 			tile.value = 1;
@@ -372,18 +283,17 @@ public class Levels61Tests : GameTest
 			elements.elements = new[] { tile };
 		});
 		Run (2.2f);
-		Assert.Equal (2f, Get ("Tile").transform.position.x, 3);
+		Assert.Equal (2f, Find ("Tile").transform.position.x, 3);
 		Tap ("Tile");
 		Run (0.8f);
-		Completed ();
+		Done (68);
 	}
 
 	[Fact]
 	public void Level069 ()
 	{
-		Play (69, () =>
+		Build (69, () =>
 		{
-			TutorialStar star = Star ();
 			Level069LeverController levers = Node<Level069LeverController> ("Levers");
 			levers.correctSequence = new[] { Level069LeverPosition.Left, Level069LeverPosition.Right };
 			levers.lattice = Picture ("Lattice");
@@ -392,16 +302,16 @@ public class Levels61Tests : GameTest
 			levers.fireStar = levers.bookStar = star;
 			Level069Book book = Node<Level069Book> ("Book");
 			book.star = star;
-			book.coin = NewCoin ();
+			book.coin = NewCoin (0, 0);
 			book.helpBook = Node<Level069HelpBook> ("Help", 0f, 0f, false);
 			book.helpBook.book = book;
 			levers.book = book.GetComponent<Collider2D> ();
-			levers.jar = Item (Picture ("Jar", -3f, 0f, false));
+			levers.jar = MakeItem (Picture ("Jar", -3f, 0f, false));
 			Level069Key key = levers.key = Node<Level069Key> ("Key", 3f, 0f, false);
-			key.controller = Controller;
+			key.controller = controller;
 			key.starDoor = key.starKey = star;
 			key.door = Picture ("Door", 3f, 3f).transform;
-			Item (key, key.door);
+			MakeItem (key, key.door);
 			Level069Chair chair = Node<Level069Chair> ("Chair", 0f, -3f);
 			chair.dragTo = 1f;
 			chair.limit = 0.3f;
@@ -418,12 +328,13 @@ public class Levels61Tests : GameTest
 			levers.left = Lever (Level069LeverPosition.Left);
 			levers.right = Lever (Level069LeverPosition.Right);
 		});
-		CollectCoin ();
+		Assert.Equal (1f, Alpha ("Coin"));
+		Collect ();
 		Tap ("Book");
 		Run (0.4f);
 		Tap ("Help");
 		Run (0.7f);
-		Assert.True (Enabled ("Book"));
+		Assert.True (IsOn ("Book"));
 		Swipe ("Chair", 1.2f, 0f);
 		Run (0.6f);
 		foreach (string name in new[] { "Right", "Left", "Right" })
@@ -431,27 +342,24 @@ public class Levels61Tests : GameTest
 			Tap (name);
 			Run (0.7f);
 		}
-		Drop ("Jar", "Fire");
-		Run (0.4f);
-		Drop ("Key", "Door");
-		Run (0.4f);
-		Completed ();
+		DragTo ("Jar", "Fire", 0.4f);
+		DragTo ("Key", "Door", 0.4f);
+		Done (69);
 	}
 
 	[Fact]
 	public void Level070 ()
 	{
-		Play (70, () =>
+		Build (70, () =>
 		{
-			TutorialStar star = Star ();
 			Level070CellsController board = Node<Level070CellsController> ("Board");
 			board.star = star;
 			board.board = board.horse = board.door = Picture ("Horse");
 			Level070Key key = board.key = Node<Level070Key> ("Key", 0f, -3f, false);
-			key.controller = Controller;
+			key.controller = controller;
 			key.starDoor = key.starKey = star;
 			key.door = Picture ("Door", 3f, -3f).transform;
-			Item (key, key.door);
+			MakeItem (key, key.door);
 			byte[] cells = { 1, 1, 3, 2, 4, 0 };
 			for (int i = 0; i < 3; i++)
 			{
@@ -468,18 +376,17 @@ public class Levels61Tests : GameTest
 			Run (0.7f);
 		}
 		Run (1.2f);
-		Drop ("Key", "Door");
-		Run (0.4f);
-		Completed ();
+		DragTo ("Key", "Door", 0.4f);
+		Done (70);
 	}
 
 	[Fact]
 	public void Level071 ()
 	{
-		Play (71, () =>
+		Build (71, () =>
 		{
 			Level071Bottle bottle = Node<Level071Bottle> ("Bottle");
-			bottle.controller = Controller;
+			bottle.controller = controller;
 			bottle.shadow = bottle.curtain = Picture ("Curtain");
 			bottle.table = Picture ("Table").gameObject;
 			bottle.beng = Picture ("Ball").transform;
@@ -488,7 +395,7 @@ public class Levels61Tests : GameTest
 			for (int i = 0; i < 5; i++)
 			{
 				Level071Plate plate = bottle.plates[i] = (Level071Plate)Picture ("Plate" + i, i, 2f, false).gameObject.AddComponent (types[i]);
-				plate.star = Star ();
+				plate.star = HiddenStar ();
 				plate.transform.rotation = Quaternion.Euler (0f, 0f, 15f);
 			}
 		});
@@ -504,34 +411,33 @@ public class Levels61Tests : GameTest
 			Run (0.6f);
 		}
 		Run (5.5f);
-		Completed ();
+		Done (71);
 	}
 
 	[Fact]
 	public void Level072 ()
 	{
-		Play (72, () =>
+		Build (72, () =>
 		{
 			Level072Chair chair = Node<Level072Chair> ("Chair");
 			chair.dragTo = 1f;
 			chair.limit = 0.3f;
-			chair.star = Star ();
+			chair.star = star;
 		});
-		Assert.True (Get ("Star").activeSelf);
+		Assert.True (Find ("Star").activeSelf);
 		Swipe ("Chair", 1.2f, 0f);
 		Run (0.6f);
-		Assert.False (Get ("Star").activeSelf);
-		Assert.Equal (1f, Get ("Chair").transform.position.x, 3);
+		Assert.False (Find ("Star").activeSelf);
+		Assert.Equal (1f, Find ("Chair").transform.position.x, 3);
 	}
 
 	[Fact]
 	public void Level073 ()
 	{
-		Play (73, () =>
+		Build (73, () =>
 		{
-			TutorialStar star = Star ();
 			Level073StairsController stairs = Node<Level073StairsController> ("Stairs");
-			stairs.controller = Controller;
+			stairs.controller = controller;
 			stairs.total = 2;
 			for (int i = 0; i < 3; i++)
 			{
@@ -546,17 +452,17 @@ public class Levels61Tests : GameTest
 			Tap (name);
 			Run (0.8f);
 		}
-		Completed ();
+		Done (73);
 	}
 
 	[Fact]
 	public void Level074 ()
 	{
-		Play (74, () =>
+		Build (74, () =>
 		{
 			Level074Mirror mirror = Node<Level074Mirror> ("Mirror");
-			mirror.controller = Controller;
-			mirror.star = Star ();
+			mirror.controller = controller;
+			mirror.star = star;
 			mirror.candles = mirror.mirrorCandles = new Level074Candle[3];
 			for (int i = 0; i < 3; i++)
 			{
@@ -568,21 +474,17 @@ public class Levels61Tests : GameTest
 		});
 		Tap ("Mirror");
 		Run (2.2f);
-		foreach (string name in new[] { "Candle2", "Candle1", "Candle0" })
-		{
-			Tap (name);
-		}
-		Completed ();
+		Tap ("Candle2", "Candle1", "Candle0");
+		Done (74);
 	}
 
 	[Fact]
 	public void Level075 ()
 	{
-		Play (75, () =>
+		Build (75, () =>
 		{
-			TutorialStar star = Star ();
 			Level075PuzzleController puzzle = Node<Level075PuzzleController> ("Puzzle");
-			puzzle.controller = Controller;
+			puzzle.controller = controller;
 			puzzle.cells = new Level075Cell[4];
 			for (int i = 0; i < 4; i++)
 			{
@@ -602,31 +504,30 @@ public class Levels61Tests : GameTest
 			button.cells = puzzle.cells;
 			puzzle.buttons = new[] { button };
 		});
-		for (int i = 0; i < 8 && !Enabled ("Cell0"); i++)
+		for (int i = 0; i < 8 && !IsOn ("Cell0"); i++)
 		{
 			Tap ("Button");
 			Run (0.3f);
 		}
 		Tap ("Cell0");
 		Run (0.4f);
-		Completed ();
+		Done (75);
 	}
 
 	[Fact]
 	public void Level076 ()
 	{
-		Play (76, () =>
+		Build (76, () =>
 		{
-			TutorialStar star = Star ();
 			Level076Lock lockNode = Node<Level076Lock> ("Lock", 0f, 3f);
-			lockNode.controller = Controller;
+			lockNode.controller = controller;
 			lockNode.starLock = star;
 			lockNode.fakeKeys = new Collider2D[2];
 			for (int i = 0; i < 2; i++)
 			{
 				Level076FakeKey fake = Node<Level076FakeKey> ("Fake" + i, i * 4 - 2f, -1f, false);
 				fake.star = star;
-				Item (fake, lockNode);
+				MakeItem (fake, lockNode);
 				lockNode.fakeKeys[i] = fake.GetComponent<Collider2D> ();
 			}
 			Level076Chair chair = Node<Level076Chair> ("Chair", -2f, -2f);
@@ -638,93 +539,88 @@ public class Levels61Tests : GameTest
 			vase.key = lockNode.fakeKeys[1];
 			Level076Shelf shelf = Node<Level076Shelf> ("Shelf");
 			shelf.enabled = false;
-			shelf.coin = NewCoin ();
+			shelf.coin = NewCoin (0, 0);
 			shelf.star = star;
 			shelf.coinBowl = Picture ("CoinBowl").transform;
 			shelf.keyBowl = Picture ("KeyBowl").transform;
 			shelf.key = Picture ("Key", 0f, 0f, false).GetComponent<Collider2D> ();
 			shelf.key.transform.SetParent (shelf.keyBowl);
-			lockNode.key = Item (shelf.key, lockNode);
+			lockNode.key = MakeItem (shelf.key, lockNode);
 			Level076Corner corner = Node<Level076Corner> ("Corner");
 			corner.star = star;
 			corner.shelf = shelf;
 		});
 		Swipe ("Chair", 1.2f, 0f);
 		Run (0.6f);
-		Drop ("Fake0", "Lock");
-		Run (0.6f);
+		DragTo ("Fake0", "Lock", 0.6f);
 		for (int i = 0; i < 3; i++)
 		{
 			Tap ("Vase");
 		}
 		Run (0.8f);
-		Drop ("Fake1", "Lock");
-		Run (0.6f);
-		Assert.Equal (new Vector3 (-1f, -1f, 0f), Get ("Fake1").transform.position);
-		Assert.False (Enabled ("Fake0") || Enabled ("Fake1"));
+		DragTo ("Fake1", "Lock", 0.6f);
+		Assert.Equal (new Vector3 (-1f, -1f, 0f), Find ("Fake1").transform.position);
+		Assert.False (IsOn ("Fake0") || IsOn ("Fake1"));
 		Tap ("Corner");
 		EngineHost.SetAcceleration (new Vector3 (-0.8f, -0.6f, 0f));
 		Run (0.8f);
-		CollectCoin ();
-		Drop ("Key", "Lock");
-		Completed ();
+		Assert.Equal (1f, Alpha ("Coin"));
+		Collect ();
+		DragTo ("Key", "Lock", 0);
+		Done (76);
 	}
 
 	[Fact]
 	public void Level077 ()
 	{
-		Play (77, () =>
+		Build (77, () =>
 		{
-			TutorialStar star = Star ();
 			Level077Stick stick = Node<Level077Stick> ("Stick", -2f, 0f);
 			stick.star = star;
 			stick.candle = Picture ("Candle", -1f, 0f).transform;
-			stick.smoke = Picture ("Smoke");
-			stick.smoke.color = Color.clear;
+			stick.smoke = Clear (Picture ("Smoke"));
 			stick.symbols = new[] { Picture ("Symbol", 1f, 0f) };
 			stick.particles = new[] { stick.gameObject.AddComponent<ParticleSystem> () };
 			Level077Keyboard keyboard = Node<Level077Keyboard> ("Keyboard", 0f, -3f);
-			keyboard.controller = Controller;
+			keyboard.controller = controller;
 			keyboard.starKeyboard = star;
 			keyboard.password = "42";
 			keyboard.stick = stick;
 		});
-		EngineHost.Drag (Get ("Stick"), new Vector3 (1f, 0f), 6);
+		EngineHost.Drag (Find ("Stick"), new Vector3 (1f, 0f), 6);
 		Run (0.6f);
-		Assert.Equal (1f, Get ("Smoke").GetComponent<SpriteRenderer> ().color.a);
+		Assert.Equal (1f, Alpha ("Smoke"));
 		Tap ("Keyboard");
-		UIKeyboardController.Instance.PressKey ("4");
-		UIKeyboardController.Instance.PressKey ("2");
-		Completed ();
-		Assert.False (Enabled ("Stick"));
+		Type ("42");
+		Done (77);
+		Assert.False (IsOn ("Stick"));
 	}
 
 	[Fact]
 	public void Level078 ()
 	{
-		Play (78, () =>
+		Build (78, () =>
 		{
-			TutorialStar star = Star ();
 			Level078BearSkin skin = Node<Level078BearSkin> ("Skin");
 			skin.star = skin.keyStar = skin.lockStar = star;
 			skin.key = Picture ("Key", 0f, -1f, false).GetComponent<Collider2D> ();
 			Level078Lock lockNode = Node<Level078Lock> ("Lock", 0f, 3f);
 			lockNode.star = star;
 			lockNode.opened = Picture ("Opened");
-			lockNode.key = Item (skin.key, lockNode);
+			lockNode.key = MakeItem (skin.key, lockNode);
 			Level078Book book = lockNode.book = Node<Level078Book> ("Book", 0f, 0f, false);
 			book.star = star;
-			book.coin = NewCoin ();
+			book.coin = NewCoin (0, 0);
 			Level078Instruction instruction = book.opened = Node<Level078Instruction> ("Instruction", 2f, 0f, false);
 			instruction.book = book;
 			Level078Crow crow = instruction.crow = Node<Level078Crow> ("Crow");
 			crow.enabled = false;
 			crow.openedWings = crow.closedWings = Picture ("Wings");
-			crow.controller = Controller;
+			crow.controller = controller;
 			crow.book = book.GetComponent<Collider2D> ();
 			crow.keyCollider = Picture ("Key2", -2f, -1f, false).GetComponent<Collider2D> ();
 			crow.door = Picture ("Door", 3f, 3f).transform;
-			crow.key = Item (crow.keyCollider, crow.door);
+			crow.key = MakeItem (crow.keyCollider, crow.door);
 			crow.keyStar = crow.doorStar = star;
 			crow.instruction = instruction.gameObject;
 		});
@@ -732,35 +628,34 @@ public class Levels61Tests : GameTest
 		Run (0.4f);
 		Tap ("Skin");
 		Run (0.4f);
-		Drop ("Key", "Lock");
-		Run (1.8f);
-		CollectCoin ();
+		DragTo ("Key", "Lock", 1.8f);
+		Assert.Equal (1f, Alpha ("Coin"));
+		Collect ();
 		Tap ("Book");
 		Run (0.8f);
 		Tap ("Instruction");
 		Run (1f);
 		Shake ();
 		Run (0.4f);
-		Drop ("Key2", "Door");
-		Completed ();
-		Assert.False (Get ("Instruction").activeSelf);
+		DragTo ("Key2", "Door", 0);
+		Done (78);
+		Assert.False (Find ("Instruction").activeSelf);
 	}
 
 	[Fact]
 	public void Level079 ()
 	{
-		Play (79, () =>
+		Build (79, () =>
 		{
-			TutorialStar star = Star ();
 			Level079Gem gem = Node<Level079Gem> ("Gem", -2f, 2f, false);
 			gem.nippersStar = star;
 			Level079Carpet carpet = Node<Level079Carpet> ("Carpet", -2f, 2f);
 			carpet.carpetStar = carpet.gemStar = star;
 			carpet.gem = gem.GetComponent<Collider2D> ();
 			Level079FirePlace fire = Node<Level079FirePlace> ("Fire", 0f, -1f);
-			fire.gemEntity = Item (gem);
-			fire.firewood = Item (Picture ("Wood", 2f, 2f), fire);
-			fire.candleEntity = Item (Picture ("Candle", 3f, 2f));
+			fire.gemEntity = MakeItem (gem);
+			fire.firewood = MakeItem (Picture ("Wood", 2f, 2f), fire);
+			fire.candleEntity = MakeItem (Picture ("Candle", 3f, 2f));
 			fire.firewoodPatch = fire.darkOverlay = Picture ("Patch");
 			fire.firePatch = Picture ("FirePatch", 1f, -1f);
 			fire.bonfire = fire.gameObject.AddComponent<ParticleSystem> ();
@@ -773,7 +668,7 @@ public class Levels61Tests : GameTest
 			board.gem = gem;
 			board.doorStar = star;
 			board.shadow = Picture ("Shadow");
-			board.controller = Controller;
+			board.controller = controller;
 			Level079Door door = board.door = Node<Level079Door> ("Door", 0f, 3f, false);
 			door.star = star;
 			door.board = board;
@@ -783,37 +678,33 @@ public class Levels61Tests : GameTest
 				Level079Shard shard = board.shards[i] = Node<Level079Shard> ("Shard" + i, i - 3f, -3f, false);
 				shard.star = star;
 				shard.board = board;
-				Item (shard, Picture ("Slot" + i, i - 3f, -4.5f));
+				MakeItem (shard, Picture ("Slot" + i, i - 3f, -4.5f));
 			}
 		});
 		Tap ("Board");
 		Run (0.4f);
 		Swipe ("Carpet", 1f, 0f);
 		Run (0.4f);
-		Drop ("Wood", "Fire");
-		Run (0.4f);
-		Drop ("Candle", "FirePatch");
-		Run (0.8f);
-		Drop ("Gem", "Fire");
-		Run (0.4f);
-		EngineHost.Drag (Get ("Nippers"), new Vector3 (0f, 2.5f), 20);
+		DragTo ("Wood", "Fire", 0.4f);
+		DragTo ("Candle", "FirePatch", 0.8f);
+		DragTo ("Gem", "Fire", 0.4f);
+		EngineHost.Drag (Find ("Nippers"), new Vector3 (0f, 2.5f), 20);
 		Run (0.7f);
 		Tap ("Door");
 		Run (0.4f);
 		for (int i = 0; i < 7; i++)
 		{
-			Drop ("Shard" + i, "Slot" + i);
+			DragTo ("Shard" + i, "Slot" + i, 0);
 		}
 		Run (1.4f);
-		Completed ();
+		Done (79);
 	}
 
 	[Fact]
 	public void Level080 ()
 	{
-		Play (80, () =>
+		Build (80, () =>
 		{
-			TutorialStar star = Star ();
 			Level080Book book = Node<Level080Book> ("Book");
 			book.star = star;
 			book.opened = Picture ("Opened", 1f, 0f);
@@ -828,37 +719,35 @@ public class Levels61Tests : GameTest
 				number.isCorrect = i == 1;
 				number.book = book;
 				number.shield = shield;
-				number.controller = Controller;
+				number.controller = controller;
 				number.numbers = numbers;
 			}
 		});
-		Tap ("Book");
-		Tap ("Shield");
+		Tap ("Book", "Shield");
 		Run (0.5f);
 		Tap ("Number0");
 		Run (1.3f);
-		Assert.True (Enabled ("Number0"));
+		Assert.True (IsOn ("Number0"));
 		Tap ("Number1");
 		Run (0.6f);
-		Completed ();
+		Done (80);
 	}
 
 	[Fact]
 	public void Level081 ()
 	{
-		Play (81, () =>
+		Build (81, () =>
 		{
-			TutorialStar star = Star ();
 			Level081Beaty beaty = Node<Level081Beaty> ("Beaty", 0f, -2f);
 			beaty.star = star;
-			beaty.controller = Controller;
+			beaty.controller = controller;
 			beaty.pink = beaty.red = beaty.yellow = Picture ("Colors");
 			beaty.parts = new[] { Picture ("Part") };
 			Level081Vessel vessel = beaty.vessel = Node<Level081Vessel> ("Vessel");
 			vessel.star = star;
 			vessel.beaty = beaty;
 			vessel.red = vessel.pink = vessel.yellow = Picture ("Paint");
-			Entity entity = Item (vessel, beaty);
+			Entity entity = MakeItem (vessel, beaty);
 			for (int i = 0; i < 3; i++)
 			{
 				Level081Dust dust = Node<Level081Dust> ("Dust" + i, i * 2 - 2f, 2f, false);
@@ -874,30 +763,27 @@ public class Levels61Tests : GameTest
 		}
 		for (int i = 0; i < 3; i++)
 		{
-			Drop ("Vessel", "Dust" + i);
-			Run (0.4f);
+			DragTo ("Vessel", "Dust" + i, 0.4f);
 			Tap ("Dust" + i);
-			Drop ("Vessel", "Beaty");
-			Run (1.5f);
+			DragTo ("Vessel", "Beaty", 1.5f);
 		}
 		Shake ();
 		Run (0.4f);
-		Completed ();
+		Done (81);
 	}
 
 	[Fact]
 	public void Level082 ()
 	{
-		Play (82, () =>
+		Build (82, () =>
 		{
-			TutorialStar star = Star ();
 			Level082Knight knight = Node<Level082Knight> ("Knight");
 			knight.hand = Picture ("Hand").transform;
 			knight.wallPath = Picture ("Wall", -2f, 1f).transform;
 			knight.tile = Picture ("Tile", 2f, -2f);
 			knight.knightIdle = knight.knight = Picture ("Idle");
 			knight.starDagger = knight.tileStar = knight.helmetStar = knight.wallStar = star;
-			knight.daggerEntity = Item (Picture ("Dagger", 0f, -3f, false), knight.tile);
+			knight.daggerEntity = MakeItem (Picture ("Dagger", 0f, -3f, false), knight.tile);
 			Level082Helmet helmet = Node<Level082Helmet> ("Helmet", 0f, 2f, false);
 			knight.helmet = helmet.GetComponent<Collider2D> ();
 			helmet.star = star;
@@ -907,27 +793,24 @@ public class Levels61Tests : GameTest
 			gear.hidden = Picture ("Hidden");
 			gear.placed = Picture ("Placed", 2f, 2f);
 			Level082Handler handler = Node<Level082Handler> ("Handler", 3f, 0f);
-			gear.handler = Item (handler);
-			handler.controller = Controller;
+			gear.handler = MakeItem (handler);
+			handler.controller = controller;
 			handler.star = star;
 			handler.door = Picture ("Door").transform;
 		});
 		Run (2f);
-		Drop ("Dagger", "Tile");
-		Run (1f);
+		DragTo ("Dagger", "Tile", 1f);
 		Tap ("Helmet");
-		Drop ("Dagger", "Wall");
-		Run (0.7f);
-		Assert.Equal (0f, Get ("Wall").transform.position.y, 3);
+		DragTo ("Dagger", "Wall", 0.7f);
+		Assert.Equal (0f, Find ("Wall").transform.position.y, 3);
 		Tap ("Gear");
 		Run (1.5f);
-		Drop ("Handler", "Placed");
-		Run (0.4f);
+		DragTo ("Handler", "Placed", 0.4f);
 		for (int i = 0; i < 5; i++)
 		{
-			EngineHost.Drag (Get ("Handler"), Get ("Handler").transform.position + new Vector3 (-0.05f, 1f), 1);
+			Swipe ("Handler", -0.05f, 1f, 1);
 			Run (0.25f);
 		}
-		Completed ();
+		Done (82);
 	}
 }

@@ -47,25 +47,25 @@ public class ShellTests : GameTest
 	public void PauseWindowTogglesSettingsOpensMoreGamesSharesRestartsAndGoesToTheMenu ()
 	{
 		Level (3, root => { });
-		Tap ("PauseButton");
-		Tap ("PauseWindow/MuteButton");
-		Tap ("StarButton");
+		Click ("PauseButton");
+		Click ("PauseWindow/MuteButton");
+		Click ("StarButton");
 		Run (0.5f);
 		Assert.False (AudioManager.Instance.SoundsEnbled ());
 		Assert.Equal (-13f, Get ("MuteKnob").transform.localPosition.x, 1);
 		Assert.False (Preferences.GetTutorialStarsState ());
 		Assert.Equal ("ToggleOff", Get ("StarKnob").GetComponent<Image> ().sprite.name);
-		Tap ("PauseWindow/MoreGamesButton");
+		Click ("PauseWindow/MoreGamesButton");
 		Assert.True (Get ("MoreGameWindow").activeSelf);
-		Tap ("MoreGameWindow/CloseButton");
-		Tap ("PauseWindow/ShareButton");
+		Click ("MoreGameWindow/CloseButton");
+		Click ("PauseWindow/ShareButton");
 		Assert.Contains ("share", Application.openedURLs.Single ());
-		Tap ("RestartButton");
+		Click ("RestartButton");
 		Run (2.5f);
 		Assert.Equal (2, Preferences.GetPassState (3));
 		Assert.False (Get ("PauseWindow").activeSelf);
-		Tap ("PauseButton");
-		Tap ("PauseWindow/MenuButton");
+		Click ("PauseButton");
+		Click ("PauseWindow/MenuButton");
 		Assert.True (Get ("MenuPage").activeSelf);
 		Assert.Null (GameManager.Instance.currentLocation);
 	}
@@ -73,11 +73,11 @@ public class ShellTests : GameTest
 	[Fact]
 	public void MuteButtonOnTheMenuMutesAndUnmutes ()
 	{
-		Tap ("MenuPage/MuteButton");
+		Click ("MenuPage/MuteButton");
 		Assert.False (AudioManager.Instance.SoundsEnbled ());
 		Assert.Equal ("SoundOff", Get ("MenuPage/MuteButton").GetComponent<Image> ().sprite.name);
 		Assert.Empty (AudioManager.Instance.playedSounds);
-		Tap ("MenuPage/MuteButton");
+		Click ("MenuPage/MuteButton");
 		Assert.Equal ("SoundOn", Get ("MenuPage/MuteButton").GetComponent<Image> ().sprite.name);
 		Assert.Equal (new[] { "MenuClick" }, AudioManager.Instance.playedSounds);
 	}
@@ -85,14 +85,14 @@ public class ShellTests : GameTest
 	[Fact]
 	public void MainMenuButtonOpensAndClosesItsRing ()
 	{
-		Tap ("MainMenuButton");
+		Click ("MainMenuButton");
 		Run (1f);
 		Assert.True (Get ("ButtonsWrapper").activeSelf);
 		Assert.Equal (100f, Get ("StoreButton").transform.localPosition.y, 1);
 		Assert.Equal (-270f, Get ("MoreGameButton").transform.localPosition.y, 1);
-		Tap ("MoreGameButton");
+		Click ("MoreGameButton");
 		Assert.True (Get ("MoreGameWindow").activeSelf);
-		Tap ("MainMenuButton");
+		Click ("MainMenuButton");
 		Run (1f);
 		Assert.False (Get ("ButtonsWrapper").activeSelf);
 		Assert.False (Get ("MoreGameButton").activeSelf);
@@ -103,12 +103,12 @@ public class ShellTests : GameTest
 	{
 		EngineHost.PressKey (KeyCode.Escape);
 		Run (0.1f);
-		Tap ("QuitWindow/BackButton");
+		Click ("QuitWindow/BackButton");
 		Assert.False (Get ("QuitWindow").activeSelf);
 		Assert.False (Application.quitRequested);
 		EngineHost.PressKey (KeyCode.Escape);
 		Run (0.1f);
-		Tap ("QuitButton");
+		Click ("QuitButton");
 		Assert.True (Application.quitRequested);
 	}
 
@@ -123,7 +123,7 @@ public class ShellTests : GameTest
 		HttpClient.DefaultProxy = new WebProxy ("http://127.0.0.1:" + port);
 		Level (7, root => { });
 		Preferences.SetBalance (30);
-		Tap ("HelpButton");
+		Click ("HelpButton");
 		Connect ();
 		Assert.True (Get ("ConnectionTab").activeSelf);
 		internet = new TcpListener (IPAddress.Loopback, port);
@@ -143,28 +143,28 @@ public class ShellTests : GameTest
 				}
 			}
 		});
-		Tap ("RetryButton");
+		Click ("RetryButton");
 		Connect ();
-		Tap ("PurchaseButton");
+		Click ("PurchaseButton");
 		Assert.True (Get ("StoreWindow").activeSelf);
-		Tap ("StoreWindow/CloseButton");
+		Click ("StoreWindow/CloseButton");
 		Preferences.SetBalance (180);
-		Tap ("PurchaseButton");
+		Click ("PurchaseButton");
 		Connect ();
 		internet.Stop ();
 		Assert.True (Get ("WatchTab").activeSelf);
 		Assert.True (Preferences.WalkthroughtUnlocked (7));
 		Assert.Contains ("Level007.mp4", string.Join (" ", AndroidJavaClass.calls));
 		Assert.Contains ("UnlockWalkthrough:7", GameAnalytics.designEvents);
-		Tap ("PassTabButton");
-		Tap ("SkipButton");
+		Click ("PassTabButton");
+		Click ("SkipButton");
 		Run (3f);
 		Assert.Equal (0, Preferences.GetBalance ());
 		Assert.Equal (8, Preferences.GetLastOpenedLevelID ());
 		Level (82, root => { });
 		Preferences.SetBalance (120);
-		Tap ("HelpButton");
-		Tap ("SkipButton");
+		Click ("HelpButton");
+		Click ("SkipButton");
 		Assert.Equal ("Error", AudioManager.Instance.playedSounds.Last ());
 		Assert.Equal (120, Preferences.GetBalance ());
 	}
@@ -181,13 +181,13 @@ public class ShellTests : GameTest
 	[Fact]
 	public void ShopBuysCoinsOnlyWhenPaid ()
 	{
-		Tap ("MainMenuButton");
+		Click ("MainMenuButton");
 		Run (1f);
-		Tap ("StoreButton");
-		Tap ("Item_coins_360");
+		Click ("StoreButton");
+		Click ("Item_coins_360");
 		Assert.Equal (0, Preferences.GetBalance ());
 		AppStore.SetPaid (true);
-		Tap ("Item_coins_360");
+		Click ("Item_coins_360");
 		Assert.Equal (360, Preferences.GetBalance ());
 		Assert.Equal ("360", Get ("StoreWindow/Balance").GetComponent<Text> ().text);
 		Assert.Equal (new[] { "coins_360", "coins_360" }, AppStore.purchases);
@@ -214,10 +214,10 @@ public class ShellTests : GameTest
 	{
 		Preferences.SetLastOpenedLevelID (2);
 		Level (2, root => { });
-		Tap ("PauseButton");
-		Tap ("PauseWindow/MenuButton");
-		Tap ("LikeButton");
-		Tap ("RateButton");
+		Click ("PauseButton");
+		Click ("PauseWindow/MenuButton");
+		Click ("LikeButton");
+		Click ("RateButton");
 		Assert.False (Get ("BeggarWindow").activeSelf);
 		Assert.Equal ("market://details?id=com.example.game", Application.openedURLs.Single ());
 		Assert.True (Preferences.IsBeggarShown ());
@@ -226,10 +226,10 @@ public class ShellTests : GameTest
 	[Fact]
 	public void MoreGamesWindowOpensTheGameLinkAndSendsItsEvent ()
 	{
-		Tap ("MainMenuButton");
+		Click ("MainMenuButton");
 		Run (1f);
-		Tap ("MoreGameButton");
-		Tap ("GameButton");
+		Click ("MoreGameButton");
+		Click ("GameButton");
 		Assert.Equal ("market://details?id=com.example.othergame", Application.openedURLs.Single ());
 		Assert.Equal ("OtherGame", GameAnalytics.designEvents.Single ());
 	}
@@ -243,7 +243,7 @@ public class ShellTests : GameTest
 		Assert.Equal ("Well done! The next room is waiting for you.", Get ("MessageText").GetComponent<Text> ().text);
 		Assert.Equal ("Beast", Get ("Character").GetComponent<Image> ().sprite.name);
 		Assert.Equal (3f, Get ("MessageWrapper").transform.position.x, 3);
-		Tap ("CharacterWindow/CloseButton");
+		Click ("CharacterWindow/CloseButton");
 		Assert.True (closed);
 		Assert.False (Get ("CharacterWindow").activeSelf);
 	}
@@ -268,7 +268,7 @@ public class ShellTests : GameTest
 		Run (3.5f);
 		Assert.NotNull (GameManager.Instance.currentLocation.GetComponent<Clip050_1> ());
 		Run (5f);
-		Tap ("CharacterWindow/CloseButton");
+		Click ("CharacterWindow/CloseButton");
 		Run (3.5f);
 		Assert.Equal (51, GameManager.Instance.currentLocationController.id);
 	}

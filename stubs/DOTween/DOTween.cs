@@ -5,7 +5,7 @@ namespace DG.Tweening
 	{
 		// Stops every running tween of target; with complete, each first jumps to its end and calls OnComplete.
 		// Returns how many tweens were stopped.
-		public static int Kill (object target, bool complete = false)
+		public static int Kill (object target, bool complete)
 		{
 			return TweenManager.Kill (target, complete);
 		}

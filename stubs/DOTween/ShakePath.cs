@@ -10,8 +10,8 @@ namespace DG.Tweening
 		private readonly Vector3[] points;
 
 		// vibrato: offsets per second; randomness (0..180): how far each new direction may turn from the
-		// opposite of the last one; fadeOut: the offsets shrink to nothing toward the end.
-		internal ShakePath (float duration, Vector3 strength, int vibrato, float randomness, bool fadeOut, System.Random random)
+		// opposite of the last one. The offsets shrink to nothing toward the end.
+		internal ShakePath (float duration, Vector3 strength, int vibrato, float randomness, System.Random random)
 		{
 			int count = Math.Max (2, (int)(vibrato * duration));
 			float turn = Math.Clamp (randomness, 0, 180);
@@ -21,7 +21,7 @@ namespace DG.Tweening
 			double angle = random.NextDouble () * 2 * Math.PI;
 			for (int i = 1; i < count; i++)
 			{
-				float size = fadeOut ? (float)(count - i) / count : 1;
+				float size = (float)(count - i) / count;
 				points[i] = new Vector3 (strength.x * size * (float)Math.Cos (angle), strength.y * size * (float)Math.Sin (angle), strength.z * size * (float)Math.Cos (angle));
 				angle += Math.PI + (random.NextDouble () * 2 - 1) * turn * Math.PI / 180;
 			}

@@ -1,5 +1,6 @@
 // Stand-in for DOTween's ShortcutExtensions: the Transform tweens (move, rotate, scale, shake) and DOKill on any component.
 // Each tween's target is the component it was called on; it reads its start value when it starts (after any delay).
+// The scripts never snap and never turn fading off, so the snapping and fadeOut parameters some of them pass are ignored.
 using System;
 using UnityEngine;
 
@@ -7,34 +8,34 @@ namespace DG.Tweening
 {
 	public static class ShortcutExtensions
 	{
-		public static Tweener DOMove (this Transform target, Vector3 endValue, float duration, bool snapping = false)
+		public static Tweener DOMove (this Transform target, Vector3 endValue, float duration)
 		{
-			return MoveTween (target, endValue, duration, snapping, () => target.position, position => target.position = position);
+			return MoveTween (target, endValue, duration, () => target.position, position => target.position = position);
 		}
 
-		public static Tweener DOMoveX (this Transform target, float endValue, float duration, bool snapping = false)
+		public static Tweener DOMoveX (this Transform target, float endValue, float duration)
 		{
-			return AxisTween (target, endValue, duration, snapping, 0, () => target.position, position => target.position = position);
+			return AxisTween (target, endValue, duration, 0, () => target.position, position => target.position = position);
 		}
 
-		public static Tweener DOMoveY (this Transform target, float endValue, float duration, bool snapping = false)
+		public static Tweener DOMoveY (this Transform target, float endValue, float duration)
 		{
-			return AxisTween (target, endValue, duration, snapping, 1, () => target.position, position => target.position = position);
+			return AxisTween (target, endValue, duration, 1, () => target.position, position => target.position = position);
 		}
 
 		public static Tweener DOLocalMove (this Transform target, Vector3 endValue, float duration, bool snapping = false)
 		{
-			return MoveTween (target, endValue, duration, snapping, () => target.localPosition, position => target.localPosition = position);
+			return MoveTween (target, endValue, duration, () => target.localPosition, position => target.localPosition = position);
 		}
 
 		public static Tweener DOLocalMoveX (this Transform target, float endValue, float duration, bool snapping = false)
 		{
-			return AxisTween (target, endValue, duration, snapping, 0, () => target.localPosition, position => target.localPosition = position);
+			return AxisTween (target, endValue, duration, 0, () => target.localPosition, position => target.localPosition = position);
 		}
 
-		public static Tweener DOLocalMoveY (this Transform target, float endValue, float duration, bool snapping = false)
+		public static Tweener DOLocalMoveY (this Transform target, float endValue, float duration)
 		{
-			return AxisTween (target, endValue, duration, snapping, 1, () => target.localPosition, position => target.localPosition = position);
+			return AxisTween (target, endValue, duration, 1, () => target.localPosition, position => target.localPosition = position);
 		}
 
 		// Turns the world rotation to the euler angles endValue (see RotateMode).
@@ -43,10 +44,10 @@ namespace DG.Tweening
 			return RotateTween (target, endValue, duration, mode, () => target.rotation, rotation => target.rotation = rotation);
 		}
 
-		// Turns the local rotation to the euler angles endValue (see RotateMode).
-		public static Tweener DOLocalRotate (this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
+		// Turns the local rotation to the euler angles endValue the shortest way (RotateMode.Fast).
+		public static Tweener DOLocalRotate (this Transform target, Vector3 endValue, float duration)
 		{
-			return RotateTween (target, endValue, duration, mode, () => target.localRotation, rotation => target.localRotation = rotation);
+			return RotateTween (target, endValue, duration, RotateMode.Fast, () => target.localRotation, rotation => target.localRotation = rotation);
 		}
 
 		// Turns the world rotation to endValue the shorter way.
@@ -65,17 +66,17 @@ namespace DG.Tweening
 
 		public static Tweener DOScale (this Transform target, Vector3 endValue, float duration)
 		{
-			return MoveTween (target, endValue, duration, false, () => target.localScale, scale => target.localScale = scale);
+			return MoveTween (target, endValue, duration, () => target.localScale, scale => target.localScale = scale);
 		}
 
 		public static Tweener DOScaleX (this Transform target, float endValue, float duration)
 		{
-			return AxisTween (target, endValue, duration, false, 0, () => target.localScale, scale => target.localScale = scale);
+			return AxisTween (target, endValue, duration, 0, () => target.localScale, scale => target.localScale = scale);
 		}
 
 		public static Tweener DOScaleY (this Transform target, float endValue, float duration)
 		{
-			return AxisTween (target, endValue, duration, false, 1, () => target.localScale, scale => target.localScale = scale);
+			return AxisTween (target, endValue, duration, 1, () => target.localScale, scale => target.localScale = scale);
 		}
 
 		// Shakes the local position by up to strength, vibrato times a second, and ends where it started.
@@ -87,9 +88,9 @@ namespace DG.Tweening
 				() =>
 				{
 					startValue = target.localPosition;
-					path = new ShakePath (duration, strength, vibrato, randomness, fadeOut, TweenManager.random);
+					path = new ShakePath (duration, strength, vibrato, randomness, TweenManager.random);
 				},
-				progress => target.localPosition = progress >= 1 ? startValue : Snap (startValue + path.Evaluate (progress), snapping));
+				progress => target.localPosition = progress >= 1 ? startValue : startValue + path.Evaluate (progress));
 		}
 
 		// Shakes the local rotation by up to strength (euler degrees) and ends at the rotation it started from.
@@ -101,7 +102,7 @@ namespace DG.Tweening
 				() =>
 				{
 					startValue = target.localRotation;
-					path = new ShakePath (duration, strength, vibrato, randomness, fadeOut, TweenManager.random);
+					path = new ShakePath (duration, strength, vibrato, randomness, TweenManager.random);
 				},
 				progress =>
 				{
@@ -115,7 +116,7 @@ namespace DG.Tweening
 		}
 
 		// Shakes the local scale by up to strength on every axis and ends at the scale it started from.
-		public static Tweener DOShakeScale (this Transform target, float duration, float strength = 1, int vibrato = 10, float randomness = 90, bool fadeOut = true)
+		public static Tweener DOShakeScale (this Transform target, float duration, float strength, int vibrato = 10, float randomness = 90, bool fadeOut = true)
 		{
 			return DOShakeScale (target, duration, new Vector3 (strength, strength, strength), vibrato, randomness, fadeOut);
 		}
@@ -129,7 +130,7 @@ namespace DG.Tweening
 				() =>
 				{
 					startValue = target.localScale;
-					path = new ShakePath (duration, strength, vibrato, randomness, fadeOut, TweenManager.random);
+					path = new ShakePath (duration, strength, vibrato, randomness, TweenManager.random);
 				},
 				progress => target.localScale = progress >= 1 ? startValue : startValue + path.Evaluate (progress));
 		}
@@ -141,27 +142,17 @@ namespace DG.Tweening
 			return TweenManager.Kill (target, complete);
 		}
 
-		private static float Snap (float value, bool snapping)
-		{
-			return snapping ? (float)Math.Round (value) : value;
-		}
-
-		private static Vector3 Snap (Vector3 value, bool snapping)
-		{
-			return snapping ? new Vector3 (Snap (value.x, true), Snap (value.y, true), Snap (value.z, true)) : value;
-		}
-
 		// Tweens a whole Vector3 read by getter and written by setter.
-		private static Tweener MoveTween (Transform target, Vector3 endValue, float duration, bool snapping, Func<Vector3> getter, Action<Vector3> setter)
+		private static Tweener MoveTween (Transform target, Vector3 endValue, float duration, Func<Vector3> getter, Action<Vector3> setter)
 		{
 			Vector3 startValue = Vector3.zero;
 			return TweenManager.Add (new Tweener (target, duration,
 				() => startValue = getter (),
-				progress => setter (Snap (Vector3.LerpUnclamped (startValue, endValue, progress), snapping))));
+				progress => setter (Vector3.LerpUnclamped (startValue, endValue, progress))));
 		}
 
 		// Tweens one axis (0 = x, 1 = y) of a Vector3; the other axes keep whatever they hold at each frame.
-		private static Tweener AxisTween (Transform target, float endValue, float duration, bool snapping, int axis, Func<Vector3> getter, Action<Vector3> setter)
+		private static Tweener AxisTween (Transform target, float endValue, float duration, int axis, Func<Vector3> getter, Action<Vector3> setter)
 		{
 			float startValue = 0;
 			return TweenManager.Add (new Tweener (target, duration,
@@ -169,7 +160,7 @@ namespace DG.Tweening
 				progress =>
 				{
 					Vector3 value = getter ();
-					float axisValue = Snap (Mathf.LerpUnclamped (startValue, endValue, progress), snapping);
+					float axisValue = Mathf.LerpUnclamped (startValue, endValue, progress);
 					if (axis == 0)
 					{
 						value.x = axisValue;

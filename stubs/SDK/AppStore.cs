@@ -5,7 +5,7 @@ using System.Collections.Generic;
 public static class AppStore
 {
 	// What every purchase is answered with; only SetPaid changes it.
-	public static bool paid { get; private set; }
+	private static bool paid;
 
 	// The product names asked for, oldest first.
 	public static List<string> purchases = new List<string> ();

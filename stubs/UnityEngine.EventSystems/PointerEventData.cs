@@ -3,11 +3,6 @@ namespace UnityEngine.EventSystems
 {
 	public class PointerEventData
 	{
-		public PointerEventData (Vector2 position)
-		{
-			this.position = position;
-		}
-
 		public Vector2 position { get; set; }
 	}
 }

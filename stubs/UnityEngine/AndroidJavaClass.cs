@@ -12,16 +12,12 @@ namespace UnityEngine
 		{
 		}
 
-		// An AndroidJavaObject named "class.field"; default for other types.
+		// An AndroidJavaObject named "class.field" (the scripts only read AndroidJavaObject fields).
 		public T GetStatic<T> (string fieldName)
 		{
 			string field = className + "." + fieldName;
 			calls.Add (field);
-			if (typeof(T) == typeof(AndroidJavaObject))
-			{
-				return (T)(object)new AndroidJavaObject (field);
-			}
-			return default(T);
+			return (T)(object)new AndroidJavaObject (field);
 		}
 
 		public void CallStatic (string methodName, params object[] args)

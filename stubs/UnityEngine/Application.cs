@@ -40,9 +40,6 @@ namespace UnityEngine
 	public enum LogType
 	{
 		Error,
-		Assert,
-		Warning,
-		Log,
-		Exception
+		Log
 	}
 }

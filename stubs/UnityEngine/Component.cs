@@ -18,7 +18,6 @@ namespace UnityEngine
 		public string tag
 		{
 			get { return owner.tag; }
-			set { owner.tag = value; }
 		}
 
 		internal override string GetName ()

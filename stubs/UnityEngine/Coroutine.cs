@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine's Coroutine: a running IEnumerator with its nested routines and what it waits for.
+// Stand-in for the Unity engine's Coroutine: a running IEnumerator, the IEnumerators it nests, and the WaitForSeconds or
+// WWW it waits for.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -11,8 +12,8 @@ namespace UnityEngine
 		// The started routine at the bottom, nested IEnumerators it yielded above it.
 		private readonly Stack<IEnumerator> routines = new Stack<IEnumerator> ();
 
-		// A Coroutine, WWW or AsyncOperation this one waits for.
-		internal object waitingFor;
+		// A WWW this one waits for.
+		private WWW waitingFor;
 
 		private double resumeTime;
 
@@ -29,27 +30,12 @@ namespace UnityEngine
 		internal void Stop ()
 		{
 			finished = true;
-			routines.Clear ();
 		}
 
-		// Not twice in one frame; WaitForSeconds until its time, other waits until done; anything else next frame.
+		// Not twice in one frame; WaitForSeconds until its time, a WWW until done; anything else next frame.
 		internal bool IsReady (int frame)
 		{
-			if (finished || frame == lastAdvancedFrame || Time.timeValue + Time.epsilon < resumeTime)
-			{
-				return false;
-			}
-			switch (waitingFor)
-			{
-				case Coroutine coroutine:
-					return coroutine.finished;
-				case WWW request:
-					return request.isDone;
-				case AsyncOperation operation:
-					return operation.isDone;
-				default:
-					return true;
-			}
+			return !finished && frame != lastAdvancedFrame && Time.timeValue + Time.epsilon >= resumeTime && (waitingFor == null || waitingFor.isDone);
 		}
 
 		// Runs the routine up to its next yield; a nested IEnumerator runs at once and the parent goes on when it ends.
@@ -71,31 +57,24 @@ namespace UnityEngine
 					Stop ();
 					throw;
 				}
-				if (finished)
-				{
-					return;
-				}
 				if (!more)
 				{
 					routines.Pop ();
 					finished = routines.Count == 0;
-					continue;
 				}
-				object yielded = routine.Current;
-				if (yielded is IEnumerator nested)
+				else if (routine.Current is IEnumerator nested)
 				{
 					routines.Push (nested);
-					continue;
 				}
-				if (yielded is WaitForSeconds wait)
+				else
 				{
-					resumeTime = Time.timeValue + wait.seconds;
+					if (routine.Current is WaitForSeconds wait)
+					{
+						resumeTime = Time.timeValue + wait.seconds;
+					}
+					waitingFor = routine.Current as WWW;
+					return;
 				}
-				else if (yielded is Coroutine || yielded is WWW || yielded is AsyncOperation)
-				{
-					waitingFor = yielded;
-				}
-				return;
 			}
 		}
 	}

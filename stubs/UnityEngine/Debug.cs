@@ -8,11 +8,6 @@ namespace UnityEngine
 			Application.Log (Text (message), LogType.Log);
 		}
 
-		public static void LogWarning (object message)
-		{
-			Application.Log (Text (message), LogType.Warning);
-		}
-
 		public static void LogError (object message)
 		{
 			Application.Log (Text (message), LogType.Error);

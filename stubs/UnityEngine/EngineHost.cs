@@ -20,7 +20,7 @@ namespace UnityEngine
 
 		internal static readonly List<InvokeCall> invokes = new List<InvokeCall> ();
 
-		private static readonly List<Object> pendingDestroys = new List<Object> ();
+		private static readonly List<GameObject> pendingDestroys = new List<GameObject> ();
 
 		internal static int frameCount;
 
@@ -72,43 +72,42 @@ namespace UnityEngine
 		}
 
 		// One frame: time, Start, FixedUpdate, moving bodies, Update, due invokes, coroutines, tweens, LateUpdate, pending destroys.
-		public static void Step (float deltaTime = 1f / 30f)
+		public static void Step ()
 		{
 			frameCount++;
-			Time.deltaTime = deltaTime;
-			Time.timeValue += deltaTime;
+			Time.timeValue += Time.deltaTime;
 			Input.BeginFrame ();
 			RunStarts ();
 			SendToRunning ("FixedUpdate");
-			MoveBodies (deltaTime);
+			MoveBodies ();
 			SendToRunning ("Update");
 			RunInvokes ();
 			RunCoroutines ();
-			DG.Tweening.TweenManager.Update (deltaTime);
+			DG.Tweening.TweenManager.Update (Time.deltaTime);
 			SendToRunning ("LateUpdate");
 			DestroyPending ();
 			Input.EndFrame ();
 		}
 
 		// The only physics: dynamic bodies of active objects move by their velocity.
-		private static void MoveBodies (float deltaTime)
+		private static void MoveBodies ()
 		{
 			foreach (GameObject gameObject in gameObjects.ToArray ())
 			{
 				Rigidbody2D body = gameObject.activeInHierarchy ? gameObject.GetComponent<Rigidbody2D> () : null;
 				if (body != null && body.bodyType == RigidbodyType2D.Dynamic)
 				{
-					gameObject.transform.position += (Vector3)(body.velocity * deltaTime);
+					gameObject.transform.position += (Vector3)(body.velocity * Time.deltaTime);
 				}
 			}
 		}
 
-		public static void RunFor (float seconds, float deltaTime = 1f / 30f)
+		public static void RunFor (float seconds)
 		{
-			int frames = (int)Math.Ceiling (seconds / deltaTime - 1e-4);
+			int frames = (int)Math.Ceiling (seconds / Time.deltaTime - 1e-4);
 			for (int frame = 0; frame < frames; frame++)
 			{
-				Step (deltaTime);
+				Step ();
 			}
 		}
 
@@ -120,7 +119,7 @@ namespace UnityEngine
 		}
 
 		// Builds an asset root named after the last segment of resourcePath; everything created while build runs is an
-		// asset (no messages, no input). Registered for Resources.Load and LoadAsync.
+		// asset (no messages, no input). Registered for Resources.LoadAsync.
 		public static GameObject CreatePrefab (string resourcePath, Action<GameObject> build)
 		{
 			assetBuildDepth++;
@@ -128,18 +127,13 @@ namespace UnityEngine
 			{
 				GameObject root = new GameObject (resourcePath.Substring (resourcePath.LastIndexOf ('/') + 1));
 				build?.Invoke (root);
-				RegisterResource (resourcePath, root);
+				Resources.Register (resourcePath, root);
 				return root;
 			}
 			finally
 			{
 				assetBuildDepth--;
 			}
-		}
-
-		public static void RegisterResource (string path, Object asset)
-		{
-			Resources.Register (path, asset);
 		}
 
 		// PointerDown, PointerUp, PointerClick at the target's world position.
@@ -210,7 +204,7 @@ namespace UnityEngine
 			Input.pendingKeys.Add (key);
 		}
 
-		internal static void ScheduleDestroy (Object target)
+		internal static void ScheduleDestroy (GameObject target)
 		{
 			if (!pendingDestroys.Any (pending => ReferenceEquals (pending, target)))
 			{
@@ -220,8 +214,8 @@ namespace UnityEngine
 
 		private static PointerEventData PointAt (GameObject target)
 		{
-			PointerEventData eventData = new PointerEventData (Vector2.zero);
-			MovePointer (eventData, target != null ? target.transform.position : Input.mousePosition);
+			PointerEventData eventData = new PointerEventData ();
+			MovePointer (eventData, target.transform.position);
 			return eventData;
 		}
 
@@ -330,27 +324,10 @@ namespace UnityEngine
 				}
 				else if (coroutine.IsReady (frameCount))
 				{
-					AdvanceAndResumeWaiters (coroutine);
+					coroutine.Advance ();
 				}
 			}
 			coroutines.RemoveAll (coroutine => coroutine.finished);
-		}
-
-		// A coroutine waiting for one that ends goes on in the same frame.
-		private static void AdvanceAndResumeWaiters (Coroutine coroutine)
-		{
-			coroutine.Advance ();
-			if (!coroutine.finished)
-			{
-				return;
-			}
-			foreach (Coroutine waiter in coroutines.ToArray ())
-			{
-				if (waiter.waitingFor == coroutine && waiter.IsReady (frameCount))
-				{
-					AdvanceAndResumeWaiters (waiter);
-				}
-			}
 		}
 
 		// OnDisable and OnDestroy, then removal; objects destroyed meanwhile go in the same pass.
@@ -358,29 +335,13 @@ namespace UnityEngine
 		{
 			while (pendingDestroys.Count > 0)
 			{
-				Object[] batch = pendingDestroys.ToArray ();
+				GameObject[] batch = pendingDestroys.ToArray ();
 				pendingDestroys.Clear ();
-				foreach (Object target in batch)
+				foreach (GameObject target in batch)
 				{
-					if (target.destroyed)
+					if (!target.destroyed)
 					{
-						continue;
-					}
-					if (target is GameObject gameObject)
-					{
-						DestroyHierarchy (gameObject);
-					}
-					else if (target is Transform)
-					{
-						Debug.LogError ("Destroying the transform component is not allowed: " + target.name);
-					}
-					else if (target is Component component)
-					{
-						DestroyComponent (component);
-					}
-					else
-					{
-						target.destroyed = true;
+						DestroyHierarchy (target);
 					}
 				}
 			}
@@ -412,19 +373,6 @@ namespace UnityEngine
 						component.destroyed = true;
 					}
 				}
-			}
-		}
-
-		private static void DestroyComponent (Component component)
-		{
-			try
-			{
-				(component as MonoBehaviour)?.Teardown ();
-			}
-			finally
-			{
-				component.destroyed = true;
-				component.gameObject.components.Remove (component);
 			}
 		}
 	}

@@ -3,6 +3,6 @@ namespace UnityEngine
 {
 	public sealed class GUISkin
 	{
-		public GUIStyle box { get; set; } = new GUIStyle ();
+		public GUIStyle box { get; } = new GUIStyle ();
 	}
 }

@@ -20,10 +20,6 @@ namespace UnityEngine
 
 		public string tag { get; set; } = "Untagged";
 
-		public GameObject () : this ("New Game Object")
-		{
-		}
-
 		public GameObject (string name) : this (name, new Type[0])
 		{
 		}
@@ -127,10 +123,9 @@ namespace UnityEngine
 		{
 			foreach (RequireComponentAttribute requirement in componentType.GetCustomAttributes (typeof(RequireComponentAttribute), true))
 			{
-				Type required = requirement.requiredComponent;
-				if (required != null && !required.IsAbstract && FindComponent (required) == null)
+				if (FindComponent (requirement.requiredComponent) == null)
 				{
-					AddComponent (required);
+					AddComponent (requirement.requiredComponent);
 				}
 			}
 			if (typeof(Transform).IsAssignableFrom (componentType))

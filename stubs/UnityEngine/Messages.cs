@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine's message dispatch: calls Awake, Start, Update... on scripts by name, through reflection.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
@@ -32,17 +31,12 @@ namespace UnityEngine
 			return found;
 		}
 
-		// A message returning IEnumerator (such as a coroutine Start) is started as a coroutine.
 		internal static void Send (MonoBehaviour behaviour, string message)
 		{
 			MethodInfo method = Find (behaviour.GetType (), message);
-			if (method == null)
+			if (method != null)
 			{
-				return;
-			}
-			if (Call (method, behaviour) is IEnumerator routine)
-			{
-				behaviour.StartCoroutine (routine);
+				Call (method, behaviour);
 			}
 		}
 

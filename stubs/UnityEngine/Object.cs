@@ -26,26 +26,16 @@ namespace UnityEngine
 
 		public static Object Instantiate (Object original)
 		{
-			return ObjectCloner.Instantiate (original, null);
-		}
-
-		public static Object Instantiate (Object original, Transform parent)
-		{
-			return ObjectCloner.Instantiate (original, parent);
+			return ObjectCloner.Instantiate (original);
 		}
 
 		public static T Instantiate<T> (T original) where T : Object
 		{
-			return (T)ObjectCloner.Instantiate (original, null);
-		}
-
-		public static T Instantiate<T> (T original, Transform parent) where T : Object
-		{
-			return (T)ObjectCloner.Instantiate (original, parent);
+			return (T)(Object)ObjectCloner.Instantiate (original);
 		}
 
 		// Takes effect at the end of the current frame (EngineHost.Step).
-		public static void Destroy (Object obj)
+		public static void Destroy (GameObject obj)
 		{
 			if (obj != null)
 			{
@@ -69,11 +59,6 @@ namespace UnityEngine
 			return !(a == b);
 		}
 
-		public static implicit operator bool (Object exists)
-		{
-			return exists != null;
-		}
-
 		public override bool Equals (object other)
 		{
 			if (other is Object otherObject)
@@ -86,11 +71,6 @@ namespace UnityEngine
 		public override int GetHashCode ()
 		{
 			return base.GetHashCode ();
-		}
-
-		public override string ToString ()
-		{
-			return name + " (" + GetType ().FullName + ")";
 		}
 	}
 }

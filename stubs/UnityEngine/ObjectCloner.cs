@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -11,22 +10,15 @@ namespace UnityEngine
 	{
 		private const BindingFlags DeclaredInstanceFields = BindingFlags.DeclaredOnly | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
-		// Unity stops serialising nested [Serializable] classes this deep.
-		private const int maximumDepth = 10;
-
-		// Copies the hierarchy of original (a GameObject, or the GameObject of a component) and returns the copy of original.
-		// With a parent the copy keeps the original's local values under it; without one it keeps the world position and rotation.
-		internal static Object Instantiate (Object original, Transform parent)
+		// Copies the hierarchy of original (a GameObject: the only assets are the host's prefabs) and returns the copy,
+		// a root keeping the original's world position and rotation.
+		internal static GameObject Instantiate (Object original)
 		{
 			if (original == null)
 			{
 				throw new ArgumentException ("The Object you want to instantiate is null.");
 			}
-			GameObject source = original as GameObject ?? (original as Component)?.gameObject;
-			if (source == null)
-			{
-				throw new ArgumentException ("Only GameObjects and components can be instantiated: " + original);
-			}
+			GameObject source = (GameObject)original;
 			Dictionary<Object, Object> copies = new Dictionary<Object, Object> (ReferenceEqualityComparer.Instance);
 			GameObject copy = CopyHierarchy (source, copies);
 			copy.name = source.name + "(Clone)";
@@ -34,20 +26,13 @@ namespace UnityEngine
 			{
 				if (pair.Key is Component component)
 				{
-					CopyFields (component, pair.Value, copies, 0);
+					CopyFields (component, pair.Value, copies);
 				}
 			}
-			if (parent != null)
-			{
-				copy.transform.Attach (parent);
-			}
-			else
-			{
-				copy.transform.localPosition = source.transform.position;
-				copy.transform.localRotation = source.transform.rotation;
-			}
+			copy.transform.localPosition = source.transform.position;
+			copy.transform.localRotation = source.transform.rotation;
 			copy.RefreshHierarchy ();
-			return copies[original];
+			return copy;
 		}
 
 		// New objects and components (constructors and field initialisers run), no messages yet.
@@ -71,15 +56,15 @@ namespace UnityEngine
 		}
 
 		// Copies the serialised fields: public or [SerializeField], not static, readonly or [NonSerialized], of a serialisable type.
-		private static void CopyFields (object source, object target, Dictionary<Object, Object> copies, int depth)
+		private static void CopyFields (Component source, Object target, Dictionary<Object, Object> copies)
 		{
-			for (Type type = target.GetType (); type != null && type != typeof(Object) && type != typeof(object); type = type.BaseType)
+			for (Type type = target.GetType (); type != typeof(Object); type = type.BaseType)
 			{
 				foreach (FieldInfo field in type.GetFields (DeclaredInstanceFields))
 				{
 					if (IsSerialised (field))
 					{
-						field.SetValue (target, CopyValue (field.GetValue (source), field.FieldType, copies, depth));
+						field.SetValue (target, CopyValue (field.GetValue (source), field.FieldType, copies));
 					}
 				}
 			}
@@ -92,16 +77,13 @@ namespace UnityEngine
 				&& IsSerialisable (field.FieldType, true);
 		}
 
-		// Primitives, enums, strings, engine structs, engine objects, [Serializable] types of the game, and arrays or lists of these.
+		// Primitives, enums, strings, engine structs, engine objects, and arrays or lists of these (the game has no
+		// [Serializable] classes of its own).
 		private static bool IsSerialisable (Type type, bool collectionAllowed)
 		{
 			if (type.IsPrimitive || type.IsEnum || type == typeof(string) || typeof(Object).IsAssignableFrom (type))
 			{
 				return true;
-			}
-			if (typeof(Delegate).IsAssignableFrom (type))
-			{
-				return false;
 			}
 			if (type.IsArray)
 			{
@@ -111,12 +93,7 @@ namespace UnityEngine
 			{
 				return collectionAllowed && IsSerialisable (type.GetGenericArguments ()[0], false);
 			}
-			if (type.Namespace == "UnityEngine" && type.IsValueType)
-			{
-				return true;
-			}
-			bool fromSystem = type.Namespace != null && type.Namespace.StartsWith ("System");
-			return type.IsDefined (typeof(SerializableAttribute), false) && !fromSystem && !type.IsAbstract && !type.ContainsGenericParameters;
+			return type.Namespace == "UnityEngine" && type.IsValueType;
 		}
 
 		private static bool IsList (Type type)
@@ -124,9 +101,9 @@ namespace UnityEngine
 			return type.IsGenericType && type.GetGenericTypeDefinition () == typeof(List<>);
 		}
 
-		// Engine objects inside the copied hierarchy are replaced by their copies; as in Unity a null string, array, list
-		// or [Serializable] class comes out empty rather than null.
-		private static object CopyValue (object value, Type type, Dictionary<Object, Object> copies, int depth)
+		// Engine objects inside the copied hierarchy are replaced by their copies; as in Unity a null string, array or list
+		// comes out empty rather than null.
+		private static object CopyValue (object value, Type type, Dictionary<Object, Object> copies)
 		{
 			if (typeof(Object).IsAssignableFrom (type))
 			{
@@ -136,10 +113,6 @@ namespace UnityEngine
 			{
 				return value ?? "";
 			}
-			if (type.IsValueType)
-			{
-				return value;
-			}
 			if (type.IsArray)
 			{
 				Type elementType = type.GetElementType ();
@@ -147,7 +120,7 @@ namespace UnityEngine
 				Array array = Array.CreateInstance (elementType, source == null ? 0 : source.Length);
 				for (int index = 0; index < array.Length; index++)
 				{
-					array.SetValue (CopyValue (source.GetValue (index), elementType, copies, depth), index);
+					array.SetValue (CopyValue (source.GetValue (index), elementType, copies), index);
 				}
 				return array;
 			}
@@ -159,30 +132,13 @@ namespace UnityEngine
 				{
 					foreach (object element in (IList)value)
 					{
-						list.Add (CopyValue (element, elementType, copies, depth));
+						list.Add (CopyValue (element, elementType, copies));
 					}
 				}
 				return list;
 			}
-			if (depth >= maximumDepth)
-			{
-				return null;
-			}
-			object instance = CreateInstance (type);
-			if (value != null)
-			{
-				CopyFields (value, instance, copies, depth + 1);
-			}
-			return instance;
-		}
-
-		private static object CreateInstance (Type type)
-		{
-			if (type.GetConstructor (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
-			{
-				return Activator.CreateInstance (type, true);
-			}
-			return RuntimeHelpers.GetUninitializedObject (type);
+			// Primitives, enums and engine structs.
+			return value;
 		}
 	}
 }

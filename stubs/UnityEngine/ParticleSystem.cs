@@ -1,18 +1,14 @@
-// Stand-in for the Unity engine's ParticleSystem: only whether it is playing.
+// Stand-in for the Unity engine's ParticleSystem: there is no renderer, so Play and Stop do nothing.
 namespace UnityEngine
 {
 	public sealed class ParticleSystem : Component
 	{
-		public bool isPlaying { get; private set; }
-
 		public void Play ()
 		{
-			isPlaying = true;
 		}
 
 		public void Stop ()
 		{
-			isPlaying = false;
 		}
 	}
 }

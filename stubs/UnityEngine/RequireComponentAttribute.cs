@@ -3,7 +3,7 @@ using System;
 
 namespace UnityEngine
 {
-	[AttributeUsage (AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
+	[AttributeUsage (AttributeTargets.Class)]
 	public sealed class RequireComponentAttribute : Attribute
 	{
 		internal readonly Type requiredComponent;

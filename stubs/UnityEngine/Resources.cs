@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's Resources: loads the assets the host registered (EngineHost.CreatePrefab, RegisterResource).
+// Stand-in for the Unity engine's Resources: loads the assets the host registered (EngineHost.CreatePrefab).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -11,11 +11,6 @@ namespace UnityEngine
 		public static Object Load (string path)
 		{
 			return assets.TryGetValue (path, out Object asset) && asset != null ? asset : null;
-		}
-
-		public static T Load<T> (string path) where T : Object
-		{
-			return Load (path) as T;
 		}
 
 		public static ResourceRequest LoadAsync (string path)

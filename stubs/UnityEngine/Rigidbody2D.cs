@@ -19,7 +19,6 @@ namespace UnityEngine
 	public enum RigidbodyType2D
 	{
 		Dynamic,
-		Kinematic,
 		Static
 	}
 }

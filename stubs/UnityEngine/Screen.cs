@@ -7,10 +7,5 @@ namespace UnityEngine
 		{
 			get { return 720; }
 		}
-
-		public static int height
-		{
-			get { return 1280; }
-		}
 	}
 }

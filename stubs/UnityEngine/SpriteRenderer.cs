@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's SpriteRenderer: the sprite an object shows, its tint and mirroring.
 namespace UnityEngine
 {
-	public sealed class SpriteRenderer : Renderer
+	public sealed class SpriteRenderer : Component
 	{
 		[field: SerializeField]
 		public Sprite sprite { get; set; }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's Time: frame length and game time, advanced by EngineHost.Step.
+// Stand-in for the Unity engine's Time: a fixed frame length of 1/30 s and the game time, advanced by EngineHost.Step.
 namespace UnityEngine
 {
 	public static class Time
@@ -9,7 +9,10 @@ namespace UnityEngine
 		// Game time kept in double so long runs do not drift.
 		internal static double timeValue;
 
-		public static float deltaTime { get; internal set; } = 1f / 30f;
+		public static float deltaTime
+		{
+			get { return 1f / 30f; }
+		}
 
 		public static float time
 		{
@@ -19,7 +22,6 @@ namespace UnityEngine
 		internal static void Reset ()
 		{
 			timeValue = 0;
-			deltaTime = 1f / 30f;
 		}
 	}
 }

@@ -38,7 +38,6 @@ namespace UnityEngine
 
 		public Vector3 localEulerAngles
 		{
-			get { return localRotationValue.eulerAngles; }
 			set { localRotationValue = Quaternion.Euler (value); }
 		}
 

@@ -42,10 +42,5 @@ namespace UnityEngine
 				return request.IsCanceled ? "Request timeout" : null;
 			}
 		}
-
-		public string text
-		{
-			get { return request.Status == TaskStatus.RanToCompletion ? request.Result : ""; }
-		}
 	}
 }

@@ -1,6 +1,4 @@
 // Stand-in for the Unity engine's Color: RGBA with float components in 0..1.
-using System.Globalization;
-
 namespace UnityEngine
 {
 	public struct Color
@@ -41,11 +39,6 @@ namespace UnityEngine
 		public static Color LerpUnclamped (Color a, Color b, float t)
 		{
 			return new Color (a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
-		}
-
-		public override string ToString ()
-		{
-			return string.Format (CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
 		}
 	}
 }

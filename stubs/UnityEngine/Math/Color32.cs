@@ -1,7 +1,4 @@
-// Stand-in for the Unity engine's Color32: RGBA with byte components in 0..255, convertible to and from Color.
-using System;
-using System.Globalization;
-
+// Stand-in for the Unity engine's Color32: RGBA with byte components in 0..255, convertible to Color.
 namespace UnityEngine
 {
 	public struct Color32
@@ -22,21 +19,6 @@ namespace UnityEngine
 		public static implicit operator Color (Color32 color)
 		{
 			return new Color (color.r / 255f, color.g / 255f, color.b / 255f, color.a / 255f);
-		}
-
-		public static implicit operator Color32 (Color color)
-		{
-			return new Color32 (ToByte (color.r), ToByte (color.g), ToByte (color.b), ToByte (color.a));
-		}
-
-		public override string ToString ()
-		{
-			return string.Format (CultureInfo.InvariantCulture, "RGBA({0}, {1}, {2}, {3})", r, g, b, a);
-		}
-
-		private static byte ToByte (float component)
-		{
-			return (byte)Math.Round (Mathf.Clamp01 (component) * 255f);
 		}
 	}
 }

@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine's Quaternion: a rotation, with Unity's Euler convention (Z, then X, then Y; degrees 0..360).
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -55,20 +54,6 @@ namespace UnityEngine
 				}
 				return new Vector3 (ToDegrees (angleX), ToDegrees (angleY), ToDegrees (angleZ));
 			}
-			set
-			{
-				this = Euler (value);
-			}
-		}
-
-		// The same rotation scaled to length 1 (identity when the length is zero).
-		public Quaternion normalized
-		{
-			get
-			{
-				float length = (float)Math.Sqrt (x * x + y * y + z * z + w * w);
-				return length > 1e-5f ? new Quaternion (x / length, y / length, z / length, w / length) : identity;
-			}
 		}
 
 		// Rotation by z degrees around z, then x around x, then y around y.
@@ -120,11 +105,6 @@ namespace UnityEngine
 				(1f - (yy + zz)) * point.x + (xy - wz) * point.y + (xz + wy) * point.z,
 				(xy + wz) * point.x + (1f - (xx + zz)) * point.y + (yz - wx) * point.z,
 				(xz - wy) * point.x + (yz + wx) * point.y + (1f - (xx + yy)) * point.z);
-		}
-
-		public override string ToString ()
-		{
-			return string.Format (CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w);
 		}
 
 		private static float ToDegrees (double radians)

@@ -1,19 +1,10 @@
-// Stand-in for the Unity engine's Rect: a screen rectangle given by its corner, width and height.
+// Stand-in for the Unity engine's Rect: a screen rectangle; GUILayout ignores it, so it keeps nothing.
 namespace UnityEngine
 {
 	public struct Rect
 	{
-		public float x;
-		public float y;
-		public float width;
-		public float height;
-
 		public Rect (float x, float y, float width, float height)
 		{
-			this.x = x;
-			this.y = y;
-			this.width = width;
-			this.height = height;
 		}
 	}
 }

@@ -1,10 +1,9 @@
 // Stand-in for the Unity engine's Vector2: a 2D point or direction with the arithmetic the game scripts use.
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
-	public struct Vector2 : IEquatable<Vector2>
+	public struct Vector2
 	{
 		public float x;
 		public float y;
@@ -23,11 +22,6 @@ namespace UnityEngine
 		public static Vector2 up
 		{
 			get { return new Vector2 (0f, 1f); }
-		}
-
-		public float sqrMagnitude
-		{
-			get { return x * x + y * y; }
 		}
 
 		public float magnitude
@@ -65,35 +59,9 @@ namespace UnityEngine
 			return new Vector2 (a.x - b.x, a.y - b.y);
 		}
 
-		public static Vector2 operator - (Vector2 a)
-		{
-			return new Vector2 (-a.x, -a.y);
-		}
-
 		public static Vector2 operator * (Vector2 a, float d)
 		{
 			return new Vector2 (a.x * d, a.y * d);
-		}
-
-		public static Vector2 operator * (float d, Vector2 a)
-		{
-			return new Vector2 (a.x * d, a.y * d);
-		}
-
-		public static Vector2 operator / (Vector2 a, float d)
-		{
-			return new Vector2 (a.x / d, a.y / d);
-		}
-
-		// Approximate, like Unity: equal when the squared distance is below 1e-10 (distance below 1e-5).
-		public static bool operator == (Vector2 a, Vector2 b)
-		{
-			return (a - b).sqrMagnitude < 1e-10f;
-		}
-
-		public static bool operator != (Vector2 a, Vector2 b)
-		{
-			return !(a == b);
 		}
 
 		public static implicit operator Vector2 (Vector3 v)
@@ -104,26 +72,6 @@ namespace UnityEngine
 		public static implicit operator Vector3 (Vector2 v)
 		{
 			return new Vector3 (v.x, v.y, 0f);
-		}
-
-		public bool Equals (Vector2 other)
-		{
-			return x.Equals (other.x) && y.Equals (other.y);
-		}
-
-		public override bool Equals (object other)
-		{
-			return other is Vector2 && Equals ((Vector2)other);
-		}
-
-		public override int GetHashCode ()
-		{
-			return HashCode.Combine (x, y);
-		}
-
-		public override string ToString ()
-		{
-			return string.Format (CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", x, y);
 		}
 	}
 }

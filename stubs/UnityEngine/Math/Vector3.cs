@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine's Vector3: a 3D point, direction or scale with the arithmetic the game, engine and tweens use.
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -97,16 +96,6 @@ namespace UnityEngine
 			return new Vector3 (a.x * d, a.y * d, a.z * d);
 		}
 
-		public static Vector3 operator * (float d, Vector3 a)
-		{
-			return new Vector3 (a.x * d, a.y * d, a.z * d);
-		}
-
-		public static Vector3 operator / (Vector3 a, float d)
-		{
-			return new Vector3 (a.x / d, a.y / d, a.z / d);
-		}
-
 		// Approximate, like Unity: equal when the squared distance is below 1e-10 (distance below 1e-5).
 		public static bool operator == (Vector3 a, Vector3 b)
 		{
@@ -131,11 +120,6 @@ namespace UnityEngine
 		public override int GetHashCode ()
 		{
 			return HashCode.Combine (x, y, z);
-		}
-
-		public override string ToString ()
-		{
-			return string.Format (CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z);
 		}
 	}
 }

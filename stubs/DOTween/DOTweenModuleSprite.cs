@@ -1,4 +1,5 @@
 // Stand-in for DOTween's sprite module: fading and colouring a SpriteRenderer.
+using System;
 using UnityEngine;
 
 namespace DG.Tweening
@@ -8,14 +9,20 @@ namespace DG.Tweening
 		// Tweens only the alpha; red, green and blue keep whatever they hold at each frame.
 		public static Tweener DOFade (this SpriteRenderer target, float endValue, float duration)
 		{
+			return Fade (target, () => target.color, color => target.color = color, endValue, duration);
+		}
+
+		// The alpha tween of any target's colour, read and written through getColor and setColor (the UI module's too).
+		internal static Tweener Fade (object target, Func<Color> getColor, Action<Color> setColor, float endValue, float duration)
+		{
 			float startValue = 0;
 			return TweenManager.Add (new Tweener (target, duration,
-				() => startValue = target.color.a,
+				() => startValue = getColor ().a,
 				progress =>
 				{
-					Color color = target.color;
+					Color color = getColor ();
 					color.a = Mathf.LerpUnclamped (startValue, endValue, progress);
-					target.color = color;
+					setColor (color);
 				}));
 		}
 

@@ -20,15 +20,7 @@ namespace DG.Tweening
 
 		private static Tweener FadeTween (Graphic target, float endValue, float duration)
 		{
-			float startValue = 0;
-			return TweenManager.Add (new Tweener (target, duration,
-				() => startValue = target.color.a,
-				progress =>
-				{
-					Color color = target.color;
-					color.a = Mathf.LerpUnclamped (startValue, endValue, progress);
-					target.color = color;
-				}));
+			return DOTweenModuleSprite.Fade (target, () => target.color, color => target.color = color, endValue, duration);
 		}
 	}
 }

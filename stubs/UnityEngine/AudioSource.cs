@@ -1,14 +1,18 @@
-// Stand-in for the Unity engine's AudioSource: there is no sound, so Play and Stop do nothing.
+// Stand-in for the Unity engine's AudioSource: only whether it is playing.
 namespace UnityEngine
 {
 	public sealed class AudioSource : Behaviour
 	{
+		public bool isPlaying { get; private set; }
+
 		public void Play ()
 		{
+			isPlaying = true;
 		}
 
 		public void Stop ()
 		{
+			isPlaying = false;
 		}
 	}
 }

@@ -55,7 +55,7 @@ namespace UnityEngine
 				Messages.Send (this, "OnDisable");
 			}
 			StopAllCoroutines ();
-			EngineHost.invokes.RemoveAll (call => ReferenceEquals (call.owner, this));
+			CancelInvoke ();
 			if (awoken)
 			{
 				Messages.Send (this, "OnDestroy");
@@ -99,6 +99,16 @@ namespace UnityEngine
 		public void Invoke (string methodName, float time)
 		{
 			EngineHost.invokes.Add (new InvokeCall (this, methodName, Time.timeValue + time));
+		}
+
+		public void CancelInvoke ()
+		{
+			EngineHost.invokes.RemoveAll (call => ReferenceEquals (call.owner, this));
+		}
+
+		public void CancelInvoke (string methodName)
+		{
+			EngineHost.invokes.RemoveAll (call => ReferenceEquals (call.owner, this) && call.methodName == methodName);
 		}
 	}
 }

@@ -1,14 +1,18 @@
-// Stand-in for the Unity engine's ParticleSystem: there is no renderer, so Play and Stop do nothing.
+// Stand-in for the Unity engine's ParticleSystem: only whether it is playing.
 namespace UnityEngine
 {
 	public sealed class ParticleSystem : Component
 	{
+		public bool isPlaying { get; private set; }
+
 		public void Play ()
 		{
+			isPlaying = true;
 		}
 
 		public void Stop ()
 		{
+			isPlaying = false;
 		}
 	}
 }

@@ -38,15 +38,10 @@ public class EngineEvent
 	}
 
 	/// <summary>
-	/// Lets <c>onEvent += action</c> add an action; a null event is created first.
+	/// Lets <c>onEvent += action</c> add an action.
 	/// </summary>
 	public static EngineEvent operator + (EngineEvent engineEvent, Action action)
 	{
-		if (engineEvent == null)
-		{
-			engineEvent = new EngineEvent ();
-		}
-
 		engineEvent.AddAction (action);
 		return engineEvent;
 	}

@@ -99,6 +99,7 @@ public class GameManager : MonoBehaviour
 
 		currentLocation = null;
 		currentLocationController = null;
+		TutorialController.Instance.Reset();
 	}
 
 	public void RestartLevel()
@@ -107,8 +108,8 @@ public class GameManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Leaves the level for the menu and its level map. The first time the player is back on the
-	/// menu after completing a level, the rate prompt opens.
+	/// Leaves the level for the menu and its level map. Once a level was completed, the rate prompt
+	/// opens each time the player is back on the menu, until the player rates the game.
 	/// </summary>
 	public void BackToMenu()
 	{

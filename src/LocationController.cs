@@ -23,22 +23,9 @@ public class LocationController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Works once; later calls do nothing.
+	/// Works once; later calls do nothing. The last level opens no level after it.
 	/// </summary>
 	public void CompleteLevel ()
-	{
-		GoToNextLevel ();
-	}
-
-	/// <summary>
-	/// Moves on as if the level were completed.
-	/// </summary>
-	public void SkipLevel ()
-	{
-		GoToNextLevel ();
-	}
-
-	private void GoToNextLevel ()
 	{
 		if (isComplete)
 		{
@@ -47,12 +34,20 @@ public class LocationController : MonoBehaviour
 
 		isComplete = true;
 
-		if (PreferencesManager.Instance.GetLastOpenedLevelID () < id + 1)
+		if (id < GameManager.Instance.maxLevels && PreferencesManager.Instance.GetLastOpenedLevelID () < id + 1)
 		{
 			PreferencesManager.Instance.SetLastOpenedLevelID (id + 1);
 		}
 
 		Invoke ("LoadNextLevel", nextLevelDelay);
+	}
+
+	/// <summary>
+	/// Moves on as if the level were completed.
+	/// </summary>
+	public void SkipLevel ()
+	{
+		CompleteLevel ();
 	}
 
 	private void LoadNextLevel ()

@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Raises onComplete once, when the device is tilted sideways by angle degrees or more toward
-/// direction. The tilt is Atan2(acceleration.x, |acceleration.y|): 0 held upright or lying flat,
-/// negative with the left side down, positive with the right side down.
+/// direction. The tilt is the angle of acceleration.x against the rest of gravity: 0 held upright
+/// or lying flat, negative with the left side down, positive with the right side down.
 /// </summary>
 public class Till : MonoBehaviour
 {
@@ -22,7 +22,7 @@ public class Till : MonoBehaviour
 		}
 
 		Vector3 acceleration = Input.acceleration;
-		float tilt = Mathf.Atan2 (acceleration.x, Mathf.Abs (acceleration.y)) * Mathf.Rad2Deg;
+		float tilt = Mathf.Atan2 (acceleration.x, new Vector2 (acceleration.y, acceleration.z).magnitude) * Mathf.Rad2Deg;
 		bool isReached = direction == TillDirection.LEFT ? tilt <= -angle : tilt >= angle;
 
 		if (isReached)

@@ -45,7 +45,7 @@ public class TutorialStar : MonoBehaviour
 
 	private void UpdateVisibility ()
 	{
-		bool isStarsOn = PreferencesManager.Instance == null || PreferencesManager.Instance.GetTutorialStarsState ();
+		bool isStarsOn = PreferencesManager.Instance.GetTutorialStarsState ();
 		gameObject.SetActive (isShown && isStarsOn);
 	}
 }

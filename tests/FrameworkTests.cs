@@ -172,7 +172,10 @@ public class FrameworkTests : GameTest
 		int left = 0, right = 0;
 		Find (level, "Left").GetComponent<Till> ().onComplete.AddAction (() => left++);
 		Find (level, "Right").GetComponent<Till> ().onComplete.AddAction (() => right++);
-		// 24°, 37°, -37°, -53° and 53° again.
+		// Lying flat and a little to the left is no tilt; then 24°, 37°, -37°, -53° and 53° again.
+		EngineHost.SetAcceleration (new Vector3 (-0.1f, 0f, -1f));
+		Run (0.1f);
+		Assert.Equal (0, left);
 		float[] xs = { 0.4f, 0.6f, -0.6f, -0.8f, 0.8f };
 		int[] lefts = { 0, 0, 0, 1, 1 }, rights = { 0, 1, 1, 1, 1 };
 		for (int i = 0; i < xs.Length; i++)

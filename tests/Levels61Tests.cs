@@ -811,6 +811,9 @@ public class Levels61Tests : GameTest
 			Swipe ("Handler", -0.05f, 1f, 1);
 			Run (0.25f);
 		}
-		Done (82);
+		Assert.True (IsComplete ());
+		Run (1.2f);
+		Assert.True (Get ("MenuPage").activeSelf);
+		Assert.Equal (1, PreferencesManager.Instance.GetLastOpenedLevelID ());
 	}
 }

@@ -27,7 +27,7 @@ namespace UnityEngine
 		public Quaternion localRotation
 		{
 			get { return localRotationValue; }
-			set { localRotationValue = value; }
+			set { localRotationValue = Normalized (value); }
 		}
 
 		public Vector3 localScale
@@ -50,7 +50,7 @@ namespace UnityEngine
 		public Quaternion rotation
 		{
 			get { return parentTransform == null ? localRotationValue : parentTransform.rotation * localRotationValue; }
-			set { localRotationValue = parentTransform == null ? value : Quaternion.Inverse (parentTransform.rotation) * value; }
+			set { localRotationValue = parentTransform == null ? Normalized (value) : Quaternion.Inverse (parentTransform.rotation) * Normalized (value); }
 		}
 
 		public Vector3 eulerAngles
@@ -79,6 +79,13 @@ namespace UnityEngine
 		public Transform GetChild (int index)
 		{
 			return children[index];
+		}
+
+		// A rotation is kept at unit length, as the engine does when one is assigned.
+		private static Quaternion Normalized (Quaternion value)
+		{
+			float length = (float)System.Math.Sqrt (value.x * value.x + value.y * value.y + value.z * value.z + value.w * value.w);
+			return new Quaternion (value.x / length, value.y / length, value.z / length, value.w / length);
 		}
 
 		// Rotates about the object's own axes.

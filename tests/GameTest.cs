@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -22,6 +25,21 @@ public abstract class GameTest
 	protected Transform scene;
 	protected LocationController controller;
 	protected TutorialStar star;
+
+	/// <summary>
+	/// The port of the proxy on this machine that every request of the game goes through. Nothing
+	/// listens there, so the game finds no connection, unless a test listens there itself.
+	/// </summary>
+	protected static readonly int proxyPort;
+
+	static GameTest ()
+	{
+		TcpListener proxy = new TcpListener (IPAddress.Loopback, 0);
+		proxy.Start ();
+		proxyPort = ((IPEndPoint)proxy.LocalEndpoint).Port;
+		proxy.Stop ();
+		HttpClient.DefaultProxy = new WebProxy ("http://127.0.0.1:" + proxyPort);
+	}
 
 	protected GameTest ()
 	{

@@ -1,7 +1,6 @@
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Http;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -76,10 +75,10 @@ public class ShellTests : GameTest
 		Click ("MenuPage/MuteButton");
 		Assert.False (AudioManager.Instance.SoundsEnbled ());
 		Assert.Equal ("SoundOff", Get ("MenuPage/MuteButton").GetComponent<Image> ().sprite.name);
-		Assert.Empty (AudioManager.Instance.playedSounds);
+		Assert.Empty (AudioSource.plays);
 		Click ("MenuPage/MuteButton");
 		Assert.Equal ("SoundOn", Get ("MenuPage/MuteButton").GetComponent<Image> ().sprite.name);
-		Assert.Equal (new[] { "MenuClick" }, AudioManager.Instance.playedSounds);
+		Assert.Equal (new[] { "MenuClick" }, AudioSource.plays);
 	}
 
 	[Fact]
@@ -113,26 +112,31 @@ public class ShellTests : GameTest
 	}
 
 	[Fact]
-	public void HelpWindowSellsTheWalkthroughAndTheSkip ()
+	public async Task HelpWindowSellsTheWalkthroughAndTheSkip ()
 	{
-		// The connection check's request goes through a proxy on this machine: closed, then answering.
-		TcpListener internet = new TcpListener (IPAddress.Loopback, 0);
-		internet.Start ();
-		int port = ((IPEndPoint)internet.LocalEndpoint).Port;
-		internet.Stop ();
-		HttpClient.DefaultProxy = new WebProxy ("http://127.0.0.1:" + port);
 		Level (7, root => { });
 		Preferences.SetBalance (30);
 		Click ("HelpButton");
 		Connect ();
 		Assert.True (Get ("ConnectionTab").activeSelf);
-		internet = new TcpListener (IPAddress.Loopback, port);
+		// The proxy on this machine now answers each request with an empty page, until it is stopped.
+		TcpListener internet = new TcpListener (IPAddress.Loopback, proxyPort);
 		internet.Start ();
-		Task.Run (() =>
+		CancellationTokenSource stop = new CancellationTokenSource ();
+		Task answering = Task.Run (async () =>
 		{
 			while (true)
 			{
-				using (TcpClient client = internet.AcceptTcpClient ())
+				TcpClient client;
+				try
+				{
+					client = await internet.AcceptTcpClientAsync (stop.Token);
+				}
+				catch (System.OperationCanceledException)
+				{
+					return;
+				}
+				using (client)
 				using (StreamReader request = new StreamReader (client.GetStream ()))
 				{
 					while (request.ReadLine () != "")
@@ -151,6 +155,8 @@ public class ShellTests : GameTest
 		Preferences.SetBalance (180);
 		Click ("PurchaseButton");
 		Connect ();
+		stop.Cancel ();
+		await answering;
 		internet.Stop ();
 		Assert.True (Get ("WatchTab").activeSelf);
 		Assert.True (Preferences.WalkthroughtUnlocked (7));
@@ -165,7 +171,7 @@ public class ShellTests : GameTest
 		Preferences.SetBalance (120);
 		Click ("HelpButton");
 		Click ("SkipButton");
-		Assert.Equal ("Error", AudioManager.Instance.playedSounds.Last ());
+		Assert.Equal ("Error", AudioSource.plays.Last ());
 		Assert.Equal (120, Preferences.GetBalance ());
 	}
 
@@ -313,6 +319,6 @@ public class ShellTests : GameTest
 		EngineHost.Drag (rag.gameObject, new Vector3 (-5f, 0f, 0f), 20);
 		EngineHost.Drag (rag.gameObject, new Vector3 (5f, 0f, 0f), 20);
 		Assert.Equal (1, rag.scrubbed);
-		Assert.Equal ("Cleaning", AudioManager.Instance.playedSounds.Last ());
+		Assert.Equal ("Cleaning", AudioSource.plays.Last ());
 	}
 }

@@ -35,7 +35,7 @@ public static class Program
 		EngineHost.RunFor (3f);
 		Print ("Menu shown: " + Boot.Find (boot, "MenuPage").activeSelf + ", rate prompt shown: " + Boot.Find (boot, "BeggarWindow").activeSelf);
 		PrintMap (boot);
-		Print ("Sounds played: " + string.Join (", ", AudioManager.Instance.playedSounds));
+		Print ("Sounds played: " + string.Join (", ", AudioSource.plays));
 	}
 
 	private static void PrintMap (GameObject boot)

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -13,11 +12,6 @@ public class AudioManager : MonoBehaviour
 	public AudioSource environmentSound;
 	public AudioSource menuSound;
 
-	/// <summary>
-	/// The names of the sounds played, in order.
-	/// </summary>
-	public List<string> playedSounds = new List<string>();
-
 	private void Awake()
 	{
 		Instance = this;
@@ -29,8 +23,6 @@ public class AudioManager : MonoBehaviour
 		{
 			return;
 		}
-
-		playedSounds.Add(name);
 
 		for (int i = 0; i < sounds.Length; i++)
 		{

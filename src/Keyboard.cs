@@ -38,7 +38,7 @@ public class Keyboard : MonoBehaviour, IPointerClickHandler
 			UIKeyboardController.Instance.HideKeyboard ();
 			OnCorrectPassword ();
 		}
-		else if (password == null || !password.StartsWith (input, System.StringComparison.Ordinal))
+		else if (!password.StartsWith (input, System.StringComparison.Ordinal))
 		{
 			AudioManager.Instance.PlaySound ("Error");
 			input = "";

@@ -20,7 +20,7 @@ public class Level031CellController : MonoBehaviour {
         do
         {
             rand = Random.Range(0, cells.Length);
-        } while (rand == n && cells.Length > 1);
+        } while (rand == n);
         n = (sbyte)rand;
         cells[rand].Show();
     }

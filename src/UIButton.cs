@@ -13,11 +13,6 @@ public class UIButton : MonoBehaviour, IPointerClickHandler
 
 	public void OnPointerClick(PointerEventData eventData)
 	{
-		if (target == null || string.IsNullOrEmpty(method))
-		{
-			return;
-		}
-
 		if (string.IsNullOrEmpty(argument))
 		{
 			target.GetType().GetMethod(method, System.Type.EmptyTypes).Invoke(target, null);

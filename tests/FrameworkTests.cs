@@ -16,7 +16,7 @@ public class FrameworkTests : GameTest
 
 	private static List<string> Sounds
 	{
-		get { return AudioManager.Instance.playedSounds; }
+		get { return AudioSource.plays; }
 	}
 
 	private GameObject CodeLevel (int id, string password)

@@ -442,7 +442,7 @@ public class Levels01Tests : GameTest
 		Run (0.45f);
 		Assert.False (IsComplete ());
 		Run (0.4f);
-		Assert.Single (AudioManager.Instance.playedSounds, "Unlock");
+		Assert.Single (AudioSource.plays, "Unlock");
 		Done (17);
 	}
 

@@ -66,6 +66,7 @@ namespace UnityEngine
 			Input.Reset ();
 			Application.Reset ();
 			AndroidJavaClass.calls.Clear ();
+			AudioSource.plays.Clear ();
 			GUILayout.drawnBoxes.Clear ();
 			Random.InitState (0);
 			PlayerPrefs.Reload ();

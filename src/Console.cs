@@ -6,7 +6,7 @@ public class Console : MonoBehaviour {
     StringBuilder outputBuilder;
     Vector2 scrollPosition;
 
-    void Start() {
+    void Awake() {
 
         outputBuilder = new StringBuilder();
     }

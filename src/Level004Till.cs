@@ -12,15 +12,15 @@ public class Level004Till : Till
 	private void Start()
 	{
 		// When the tilt completes, the part drops over 1 s and starts rotating after 0.3 s. When
-		// the rotation ends, the part becomes usable, secondPart joins its objects and this tilt
-		// is disabled.
+		// the drop ends, the part becomes usable where it landed, secondPart joins its objects and
+		// this tilt is disabled.
 		onComplete.AddAction(() =>
 		{
 			star.Show();
 
 			TutorialController.Instance.Reset();
-			keyPart.transform.DOLocalMove(dropPosition, 1f).SetEase(Ease.InOutExpo);
-			keyPart.transform.DORotate(new Vector3(0, 0, dropAngle), 0.5f).SetDelay(0.3f).OnComplete(() =>
+			keyPart.transform.DORotate(new Vector3(0, 0, dropAngle), 0.5f).SetDelay(0.3f);
+			keyPart.transform.DOLocalMove(dropPosition, 1f).SetEase(Ease.InOutExpo).OnComplete(() =>
 			{
 				AudioManager.Instance.PlaySound("Drop");
 

@@ -21,11 +21,11 @@ public class Level015Candles : TapBehaviour
 		{
 			AudioManager.Instance.PlaySound("Fire");
 			candlesParticle[candleId].Play();
+			// Only the last candle's fade, which ends last, completes the candles.
+			bool isLast = candleId == candlesRend.Length - 1;
 			candlesRend[candleId].DOFade(1f, 0.5f).OnComplete(delegate
 			{
-				// candleId was already incremented when this callback runs, so the check is true
-				// only for the last candle.
-				if (candleId >= candlesRend.Length)
+				if (isLast)
 				{
                     starCandles.Complete();
 					GetComponent<Collider2D>().enabled = false;

@@ -29,6 +29,8 @@ public class Level026Libra : MonoBehaviour {
 
     public void Push(float weight)
     {
+        // Only the latest push's tilt ends and checks the sum, so the cage opens once.
+        balance.DOKill();
         current += weight;
 
         // The tilt shrinks as the sum nears the target. An empty scale gives 5 + 17*2 = 39°, and

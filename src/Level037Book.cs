@@ -20,6 +20,11 @@ public class Level037Book : TapBehaviour
     public override void OnTap(Vector2 tapPosition)
     {
         star.Complete();
+        // Every book is locked from the tap, so no second book opens during this fade.
+        for (int i = 0; i < bigBook.books.Length; i++)
+        {
+            bigBook.books[i].SetEnabled(false);
+        }
         GetComponent<SpriteRenderer>().DOFade(0, 0.3f).OnComplete(() =>
         {
             // Opens after this book has faded, so both are never shown together.

@@ -24,7 +24,7 @@ public class Level044Cell : TapBehaviour
                 angle[i] = 0;
             }
 
-            transform.DOKill(false);
+            part[i].transform.DOKill(false);
             part[i].transform.DOLocalRotate(new Vector3(0, 0, angle[i]), 0.3f).OnComplete(() =>
             {
                 partController.CheckPuzzle();

@@ -24,8 +24,10 @@ public class Level069LeverController : MonoBehaviour
 
     public bool TapLever(Level069LeverPosition pos)
     {
-        // With a sequence like [L, R, R], three correct taps complete it. Taps after Complete
-        // index past the end, though the levers are deactivated by then.
+        // With a sequence like [L, R, R], three correct taps complete it. A lever still swinging
+        // when the sequence completes counts for nothing.
+        if (current >= correctSequence.Length)
+            return false;
         if (pos == correctSequence[current])
         {
             if (++current >= correctSequence.Length)

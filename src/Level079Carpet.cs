@@ -18,7 +18,7 @@ public class Level079Carpet : Slide
         {
             // The collider goes off first so the slide cannot fire the reveal twice.
             GetComponent<Collider2D>().enabled = false;
-            GetComponent<SpriteRenderer>().DOFade(1, 0.3f);
+            GetComponent<SpriteRenderer>().DOFade(0, 0.3f);
             gem.GetComponent<SpriteRenderer>().DOFade(1, 0.3f);
             gem.enabled = true;
             carpetStar.Complete();

@@ -37,7 +37,7 @@ public class UIHelpWindow : UIWindow
     /// </summary>
     private IEnumerator CheckInternetConnection(Action<bool> action)
     {
-        WWW www = new WWW("http://google.com");
+        using WWW www = new WWW("http://google.com");
 
         yield return www;
 

@@ -15,9 +15,8 @@ public class UIMainMenuButton : UIButton
 
     void Start()
     {
-        // Integer division: with 7 buttons the step is 51, not 51.43, so the ring leaves a small
-        // gap.
-        buttonsAngle = 360 / buttons.Length;
+        // With 7 buttons the step is 51.43, so the ring closes evenly.
+        buttonsAngle = 360f / buttons.Length;
     }
 
     public void MenuButtons()

@@ -10,10 +10,10 @@ public class VideoWalkthroughPlugin
     {
         try
         {
-            AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+            using AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
 
-            AndroidJavaClass plugin = new AndroidJavaClass("com.cysario.walkthrough.VideoWalkthroughPlugin");
+            using AndroidJavaClass plugin = new AndroidJavaClass("com.cysario.walkthrough.VideoWalkthroughPlugin");
             plugin.CallStatic("ShowWalkthrough", activity, url);
         }
         catch (System.Exception e)

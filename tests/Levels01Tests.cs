@@ -373,8 +373,12 @@ public class Levels01Tests : GameTest
 		Swipe ("Mop", -0.2f, 0, 30);
 		Run (0.1f);
 		Assert.False (Find ("Mop").activeSelf);
-		Tap ("Candles", "Candles");
-		Run (1);
+		Tap ("Candles");
+		Run (0.2f);
+		Tap ("Candles");
+		Run (0.4f);
+		Assert.True (IsOn ("Candles"));
+		Run (0.6f);
 		Tap ("SecretDoor");
 		Run (0.4f);
 		DragTo ("Handler", "Shelf");

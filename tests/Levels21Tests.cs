@@ -185,10 +185,11 @@ public class Levels21Tests : GameTest
 		Tap ("HideCoin");
 		Run (0.5f);
 		Collect ();
-		DragTo ("Food0", "Pan");
+		DragTo ("Food0", "Pan", 0.1f);
 		DragTo ("Food1", "Pan", 1);
 		DragTo ("Key", "Door");
 		Done (26);
+		Assert.Single (AudioSource.plays, "Unlock");
 	}
 
 	[Fact]
@@ -535,8 +536,9 @@ public class Levels21Tests : GameTest
 				book.isKey = i == 1;
 			}
 		});
-		Tap ("Book0");
+		Tap ("Book0", "Book1");
 		Run (0.4f);
+		Assert.Equal (1, Alpha ("Book1"));
 		Collect ();
 		Run (2.5f);
 		Tap ("Book1");

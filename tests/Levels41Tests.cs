@@ -105,7 +105,7 @@ public class Levels41Tests : GameTest
 			{
 				Level044Cell cell = parts.cells[i] = Add<Level044Cell> ("Cell" + i, 2 * i, 0, box);
 				cell.part = new[] { Add<SpriteRenderer> ("Part" + i, 2 * i, 0), Add<SpriteRenderer> ("Back" + i, 2 * i, 0) };
-				cell.angle = i == 0 ? new[] { 270, 180 } : new[] { 0, 270 };
+				cell.angle = i == 0 ? new[] { 180, 180 } : new[] { 0, 270 };
 				cell.partController = parts;
 			}
 			parts.doorBG = Add<SpriteRenderer> ("DoorBG", 0, 3);
@@ -113,6 +113,10 @@ public class Levels41Tests : GameTest
 			parts.controller = controller;
 		});
 		Tap ("Cell0");
+		Run (0.1f);
+		Tap ("Cell0");
+		Run (0.25f);
+		Assert.DoesNotContain ("Magic", AudioSource.plays);
 		Run (1.2f);
 		Assert.Equal (0, Alpha ("Part1"), 2);
 		Tap ("Cell0", "Cell0", "Cell1");

@@ -337,11 +337,15 @@ public class Levels61Tests : GameTest
 		Assert.True (IsOn ("Book"));
 		Swipe ("Chair", 1.2f, 0f);
 		Run (0.6f);
-		foreach (string name in new[] { "Right", "Left", "Right" })
+		foreach (string name in new[] { "Right", "Left" })
 		{
 			Tap (name);
 			Run (0.7f);
 		}
+		Tap ("Right");
+		Run (0.1f);
+		Tap ("Left");
+		Run (0.7f);
 		DragTo ("Jar", "Fire", 0.4f);
 		DragTo ("Key", "Door", 0.4f);
 		Done (69);
@@ -685,6 +689,7 @@ public class Levels61Tests : GameTest
 		Run (0.4f);
 		Swipe ("Carpet", 1f, 0f);
 		Run (0.4f);
+		Assert.Equal (0, Alpha ("Carpet"));
 		DragTo ("Wood", "Fire", 0.4f);
 		DragTo ("Candle", "FirePatch", 0.8f);
 		DragTo ("Gem", "Fire", 0.4f);

@@ -282,9 +282,13 @@ public class ShellTests : GameTest
 	[Fact]
 	public void ConsoleDrawsLogMessages ()
 	{
+		// A console added now takes the message before its first frame.
+		new GameObject ("NewConsole", typeof (global::Console));
 		Debug.Log ("Hello console");
+		EngineHost.Step ();
 		EngineHost.DrawGUI ();
-		Assert.Contains ("Hello console", GUILayout.drawnBoxes.Single ());
+		Assert.Equal (2, GUILayout.drawnBoxes.Count);
+		Assert.All (GUILayout.drawnBoxes, box => Assert.Contains ("Hello console", box));
 	}
 
 	[Fact]

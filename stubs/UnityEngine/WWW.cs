@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public sealed class WWW
+	public sealed class WWW : IDisposable
 	{
 		private readonly Task<string> request;
 
@@ -41,6 +41,11 @@ namespace UnityEngine
 				}
 				return request.IsCanceled ? "Request timeout" : null;
 			}
+		}
+
+		// The request's client is released when the request ends; nothing more is held.
+		public void Dispose ()
+		{
 		}
 	}
 }

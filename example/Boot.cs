@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using Engine.UI;
 using Object = UnityEngine.Object;
 
 /// <summary>

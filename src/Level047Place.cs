@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
-using Engine.UI;
+using UnityEngine.UI;
 using UnityEngine;
 
 /// <summary>

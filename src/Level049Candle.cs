@@ -1,4 +1,4 @@
-using Engine.UI;
+using UnityEngine.UI;
 using UnityEngine;
 
 public class Level049Candle : Drag

@@ -1,7 +1,7 @@
 using DG.Tweening;
 using System.Collections.Generic;
 using UnityEngine;
-using Engine.UI;
+using UnityEngine.UI;
 
 /// <summary>
 /// A draggable gem that fits any slot; the level ends when every gem sits in its own correct slot.

@@ -1,6 +1,6 @@
 using DG.Tweening;
 using UnityEngine;
-using Engine.UI;
+using UnityEngine.UI;
 
 /// <summary>
 /// Sliding left tips the pitcher onto the broken shard, shatters it and reveals the gem.

@@ -1,5 +1,5 @@
 using DG.Tweening;
-using Engine.UI;
+using UnityEngine.UI;
 using UnityEngine;
 
 public class Level049Vase : MonoBehaviour

@@ -1,18 +1,15 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 
-namespace Engine.UI
+/// <summary>
+/// A key of the on-screen keyboard: a tap types its symbol.
+/// </summary>
+public class UIKeyboardButton : MonoBehaviour, IPointerClickHandler
 {
-	/// <summary>
-	/// A key of the on-screen keyboard: a tap types its symbol.
-	/// </summary>
-	public class UIKeyboardButton : MonoBehaviour, IPointerClickHandler
-	{
-		public string symbol;
+	public string symbol;
 
-		public void OnPointerClick(PointerEventData eventData)
-		{
-			UIKeyboardController.Instance.PressKey(symbol);
-		}
+	public void OnPointerClick(PointerEventData eventData)
+	{
+		UIKeyboardController.Instance.PressKey(symbol);
 	}
 }

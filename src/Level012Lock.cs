@@ -20,7 +20,7 @@ public class Level012Lock : MonoBehaviour
 	{
 		woodPlank.transform.DOKill();
 		state += displacementSize;
-		GetValidState(state);
+		WrapState(state);
 		switch(state)
 		{
 			case 0:
@@ -41,7 +41,7 @@ public class Level012Lock : MonoBehaviour
 	/// <summary>
 	/// Wraps out-of-range states, for example 4 becomes 0, 6 becomes 2 and -1 becomes 3.
 	/// </summary>
-	private void GetValidState(int currentState)
+	private void WrapState(int currentState)
 	{
 		if (currentState > 3)
 		{

@@ -20,10 +20,10 @@ public class Level019Jar : MonoBehaviour
             entity.objects.Remove(entity.usedObj);
             star.Complete();
             AudioManager.Instance.PlaySound("WaterPour");
-            var data = entity.usedObj.GetComponent<Level019Numbers>();
+            var numbers = entity.usedObj.GetComponent<Level019Numbers>();
             // Show is guarded so a repeated use cannot restart it.
-            if (!data.isShowed)
-                data.Show();
+            if (!numbers.isShowed)
+                numbers.Show();
         });
     }
 

@@ -12,13 +12,13 @@ public class Level022Poker : MonoBehaviour
         entity.IsDestroy = false;
         entity.onUse.AddAction(() =>
         {
-            Level022Jar data = entity.usedObj.GetComponent<Level022Jar>();
+            Level022Jar jar = entity.usedObj.GetComponent<Level022Jar>();
             // Uses on anything that is not a jar are ignored and the target stays in the list.
-            if (data == null)
+            if (jar == null)
                 return;
             // Each jar can be broken only once; the poker is kept and slides back to its start.
             entity.objects.Remove(entity.usedObj);
-            data.Break();
+            jar.Break();
             transform.DOMove(entity.startPosition, 0.3f);
         });
     }

@@ -21,10 +21,10 @@ public class Level027Valve : MonoBehaviour, IPointerDownHandler, IDragHandler {
 
     private float angle;
     private float passedAngle;
-    private float a;
+    private float pointerAngle;
 
     private Vector2 pos;
-    private Vector2 c;
+    private Vector2 direction;
 
     private void Start()
     {
@@ -36,16 +36,16 @@ public class Level027Valve : MonoBehaviour, IPointerDownHandler, IDragHandler {
         if (isRotating && !isComplete)
         {
             pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            c = (pos - (Vector2)transform.position).normalized;
+            direction = (pos - (Vector2)transform.position).normalized;
             // Signed pointer angle from straight up, in -180..180. Pointing right gives -90 and
             // pointing left gives +90.
-            a = Mathf.Acos(Vector2.Dot(c, Vector2.up)) * Mathf.Rad2Deg * (c.x > 0 ? -1 : 1);
+            pointerAngle = Mathf.Acos(Vector2.Dot(direction, Vector2.up)) * Mathf.Rad2Deg * (direction.x > 0 ? -1 : 1);
 
-            transform.Rotate(0, 0, a - angle);
+            transform.Rotate(0, 0, pointerAngle - angle);
             // Steps of 90° or more are ignored, which skips the jump from +180 to -180 straight
-            // below the centre. A clockwise drag lowers a, so passedAngle rises.
-            passedAngle -= Mathf.Abs(a - angle) < 90f ? a - angle : 0;
-            angle = a;
+            // below the centre. A clockwise drag lowers pointerAngle, so passedAngle rises.
+            passedAngle -= Mathf.Abs(pointerAngle - angle) < 90f ? pointerAngle - angle : 0;
+            angle = pointerAngle;
 
             if (passedAngle >= angles[current] && angles[current] > 0 || passedAngle <= angles[current] && angles[current] < 0)
             {
@@ -68,8 +68,8 @@ public class Level027Valve : MonoBehaviour, IPointerDownHandler, IDragHandler {
         if (!isPressed && !isComplete)
         {
             pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            c = (pos - (Vector2)transform.position).normalized;
-            angle = Mathf.Acos(Vector2.Dot(c, Vector2.up)) * Mathf.Rad2Deg * (c.x > 0 ? -1 : 1);
+            direction = (pos - (Vector2)transform.position).normalized;
+            angle = Mathf.Acos(Vector2.Dot(direction, Vector2.up)) * Mathf.Rad2Deg * (direction.x > 0 ? -1 : 1);
             star.Complete();
             // isPressed blocks further presses until the 0.2 s shake ends.
             isRotating = isPressed = true;

@@ -14,7 +14,7 @@ public class Level029Chair : Slide {
     public float endX;
     public float midX;
 
-    const float v = 0.001f;
+    const float speedScale = 0.001f;
 
     private bool isMoving = true;
 
@@ -41,7 +41,7 @@ public class Level029Chair : Slide {
         Vector3 pos = transform.localPosition;
         // Each physics step lowers x by speed / |endX - startX| * 0.001, clamped to the span. For
         // example, speed 2 over a span of 4 moves 0.0005.
-        pos.x = Mathf.Clamp(transform.localPosition.x - speed / Mathf.Abs(endX - startX) * v, endX < startX ? endX : startX, endX >= startX ? endX : startX);
+        pos.x = Mathf.Clamp(transform.localPosition.x - speed / Mathf.Abs(endX - startX) * speedScale, endX < startX ? endX : startX, endX >= startX ? endX : startX);
         transform.localPosition = pos;
     }
 

@@ -21,7 +21,7 @@ public class Level030GlassController : MonoBehaviour {
 
     private int valueState;
     private string currentValue;
-    private float speed = 1;
+    private float noteInterval = 1;
 
     void Start () {
         IsActive = false;
@@ -60,7 +60,7 @@ public class Level030GlassController : MonoBehaviour {
             {
                 ++valueState;
                 // Later tunes play faster: 1 s between notes, then 0.8 s, then 0.6 s.
-                speed -= 0.2f;
+                noteInterval -= 0.2f;
                 currentValue = string.Empty;
                 StartCoroutine(PlayMusic());
             }
@@ -76,7 +76,7 @@ public class Level030GlassController : MonoBehaviour {
         for (int i = 0; i < validValue[valueState].Length; i++)
         {
             glasses[int.Parse(validValue[valueState].Substring(i, 1))].MakeSound();
-            yield return new WaitForSeconds(speed);
+            yield return new WaitForSeconds(noteInterval);
         }
 
         IsActive = true;

@@ -8,7 +8,7 @@ public class Level031CellController : MonoBehaviour {
 
     public Coin coin;
 
-    private sbyte n = -1;
+    private sbyte lastIndex = -1;
 
     /// <summary>
     /// Called when the board appears and whenever a cell goes dark. It lights one randomly picked
@@ -20,8 +20,8 @@ public class Level031CellController : MonoBehaviour {
         do
         {
             rand = Random.Range(0, cells.Length);
-        } while (rand == n);
-        n = (sbyte)rand;
+        } while (rand == lastIndex);
+        lastIndex = (sbyte)rand;
         cells[rand].Show();
     }
 

@@ -12,12 +12,12 @@ public class Level034Broom : FreeDrag
     public Level034Key key;
     public bool isActivate;
 
-    private Vector3 starPos;
+    private Vector3 startPos;
     private bool isMakeSound;
 
     void Start()
     {
-        starPos = transform.position;
+        startPos = transform.position;
         
         star.Show();
 
@@ -31,7 +31,7 @@ public class Level034Broom : FreeDrag
         
         onEndDrag.AddAction(() =>
         {
-            transform.DOMove(starPos, 0.3f);
+            transform.DOMove(startPos, 0.3f);
         });
         
         onDrag.AddAction(() =>

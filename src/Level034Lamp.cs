@@ -14,9 +14,9 @@ public class Level034Lamp : MonoBehaviour
     public Level034Broom broom;
     
     private byte droppedCount;
-    private bool b;
+    private bool lastDropNegative;
     public bool isKeyDropped { get; private set; }
-    private float angle, f, v, rotation;
+    private float angle, f, v, targetAngle;
 
     private float mu = 0.999f;
 
@@ -24,7 +24,7 @@ public class Level034Lamp : MonoBehaviour
     {
         // Restoring force toward the tilt target; sin keeps it bounded, peaking at 100 when 90°
         // off.
-        f = -Mathf.Sin((angle - rotation) * Mathf.Deg2Rad) * 100;
+        f = -Mathf.Sin((angle - targetAngle) * Mathf.Deg2Rad) * 100;
         // mu below 1 bleeds speed each step so the swing settles.
         v = (v + f * Time.deltaTime) * mu;
 
@@ -43,17 +43,17 @@ public class Level034Lamp : MonoBehaviour
 
         // Target angle in radians from the accelerometer, while angle is compared in degrees
         // below.
-        rotation = Mathf.Atan2(Input.acceleration.x * Mathf.PI, Input.acceleration.y * Mathf.PI);
+        targetAngle = Mathf.Atan2(Input.acceleration.x * Mathf.PI, Input.acceleration.y * Mathf.PI);
         
         if (!isKeyDropped)
         {
             // A new drop needs the swing to have crossed to the opposite side of the last drop, so
             // shaking one way repeatedly drops only one decor.
-            if (droppedCount == 0 ||  b != angle < 0)
+            if (droppedCount == 0 ||  lastDropNegative != angle < 0)
             {
                 if (Mathf.Abs(angle) > 30f && droppedCount < decors.Length)
                 {
-                    b = angle < 0;
+                    lastDropNegative = angle < 0;
                     decors[droppedCount++].Drop();
                 }
                 else if (Mathf.Abs(angle) < 10 && droppedCount == decors.Length)

@@ -13,11 +13,11 @@ public class Level036DragRag : Slide
     void Start()
     {
         star.Show();
-        onRightSlide.AddAction(OnDrag);
-        onDownSlide.AddAction(OnDrag);
+        onRightSlide.AddAction(OnSlide);
+        onDownSlide.AddAction(OnSlide);
     }
 
-    void OnDrag()
+    void OnSlide()
     {
         // Disabled first so a second swipe cannot fire onDrag again.
         GetComponent<Collider2D>().enabled = false;

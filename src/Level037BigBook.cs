@@ -37,11 +37,11 @@ public class Level037BigBook : MonoBehaviour
         
         AudioManager.Instance.PlaySound("Combine");
 
-        var startPos = transform.position;
+        var position = transform.position;
         // Vertical position follows the tapped book but is clamped to 0..3, e.g. y = 4.2 becomes
         // 3.
-        startPos.y = Mathf.Clamp(book.transform.position.y, 0, 3);
-        transform.position = startPos;
+        position.y = Mathf.Clamp(book.transform.position.y, 0, 3);
+        transform.position = position;
         
         if (book.isKey)
         {

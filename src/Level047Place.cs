@@ -61,7 +61,7 @@ public class Level047Place : TapBehaviour
             }
             
             // The source is passed in because tempPlace is cleared at the end of the move.
-            ChangeCheese(placeController.tempPlace);
+            MoveChair(placeController.tempPlace);
             AudioManager.Instance.PlaySound("Drop");
         }
         else
@@ -98,7 +98,7 @@ public class Level047Place : TapBehaviour
     /// Перемещение фигур
     /// </summary>
     /// <param name="tempPlace"></param>
-    private void ChangeCheese(Level047Place tempPlace)
+    private void MoveChair(Level047Place tempPlace)
     {
         // The height of the current top piece is read before the push, so it sets where the moved
         // piece sits.

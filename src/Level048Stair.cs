@@ -48,7 +48,7 @@ public class Level048Stair : TapBehaviour
         // The previous step's countdown is stopped so it won't undo this tap.
         if (prev != null)
         {
-            prev.StopTmer();
+            prev.StopTimer();
         }
     }
 
@@ -57,7 +57,7 @@ public class Level048Stair : TapBehaviour
         timerCoroutine = StartCoroutine(TimerCoroutine());
     }
 
-    private void StopTmer()
+    private void StopTimer()
     {
         if (timerCoroutine != null)
         {

@@ -70,7 +70,7 @@ public class Level049Gem : MonoBehaviour
                 GetComponent<Collider2D>().enabled = false;
                 correct.GetComponent<Level049Vase>().Correct();
                 star.Complete();
-                IsComplete();
+                CheckComplete();
             }
         });
 
@@ -85,7 +85,7 @@ public class Level049Gem : MonoBehaviour
     /// Returns as soon as one gem is off its slot, so only the last correct placement finishes the
     /// level.
     /// </summary>
-    private void IsComplete()
+    private void CheckComplete()
     {
         for (int i = 0; i < gems.Length; i++)
         {

@@ -43,11 +43,11 @@ public class Level050Frame : MonoBehaviour
         
         // Both parents are read before reparenting; otherwise the second SetParent would see the
         // changed parent.
-        var one = gem1.parent;
-        var two = gem2.parent;
+        var parent1 = gem1.parent;
+        var parent2 = gem2.parent;
 
-        gem1.SetParent(two);
-        gem2.SetParent(one);
+        gem1.SetParent(parent2);
+        gem2.SetParent(parent1);
 
         gem1.DOLocalMove(Vector3.zero, 0.3f);
         // Cells are checked only after the second tween, when both gems are back in place.

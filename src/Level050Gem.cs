@@ -25,12 +25,12 @@ public class Level050Gem : FreeDrag
             AudioManager.Instance.PlaySound("Drop");
 
             // поиск подходящей сущности для ведения текущего объекта
-            var nearEntity = frame.GetNearCell(transform);
+            var nearCell = frame.GetNearCell(transform);
 
-            if (nearEntity != null)
+            if (nearCell != null)
             {
                 // свап сущиностей сущностей в клетках
-                frame.SwapGems(transform, nearEntity.CurrentGem.transform);
+                frame.SwapGems(transform, nearCell.CurrentGem.transform);
             }
             else
             {

@@ -51,13 +51,13 @@ public class Level062GameBoard : TapBehaviour
 
             for (int i = 0; i < gems.Length; i++)
             {
-                Entity temp = gems[i].GetComponent<Entity>();
+                Entity gemEntity = gems[i].GetComponent<Entity>();
                 // Gems are marked not destroyable so each can still be moved to its slot after
                 // use.
-                temp.IsDestroy = false;
-                temp.onUse.AddAction(() =>
+                gemEntity.IsDestroy = false;
+                gemEntity.onUse.AddAction(() =>
                 {
-                    OnSettle(temp);
+                    OnSettle(gemEntity);
                 });
             }
         });
@@ -78,8 +78,8 @@ public class Level062GameBoard : TapBehaviour
 
         for (int i = 0; i < gems.Length; i++)
         {
-            Entity temp = gems[i].GetComponent<Entity>();
-            if (temp.objects.Contains(entity.usedObj)) temp.objects.Remove(entity.usedObj);
+            Entity gemEntity = gems[i].GetComponent<Entity>();
+            if (gemEntity.objects.Contains(entity.usedObj)) gemEntity.objects.Remove(entity.usedObj);
         }
 
         if (count >= total) Complete();

@@ -12,7 +12,7 @@ public class Level063Circle : TapBehaviour
     public byte Value { get; private set; }
     public EngineEvent onTap = new EngineEvent();
 
-    private byte n;
+    private byte spriteIndex;
 
     private void Start()
     {
@@ -23,10 +23,10 @@ public class Level063Circle : TapBehaviour
     {
         star.Complete();
         // Cycles to the next sprite, wrapping to index 0 after the last.
-        if (++n >= sprites.Length) n = 0;
-        GetComponent<SpriteRenderer>().sprite = sprites[n];
+        if (++spriteIndex >= sprites.Length) spriteIndex = 0;
+        GetComponent<SpriteRenderer>().sprite = sprites[spriteIndex];
         AudioManager.Instance.PlaySound("Drop");
-        Value = values[n];
+        Value = values[spriteIndex];
         if (onTap != null) onTap.Execute();
     }
 }

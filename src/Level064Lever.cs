@@ -44,11 +44,11 @@ public class Level064Lever : TapBehaviour
             AudioManager.Instance.PlaySound("Bell");
             for (int j = 0; j < values[i].Length; j++)
             {
-                int temp = int.Parse(values[i].Substring(j, 1));
-                segments[temp].DOFade(1f, betweenDuration);
+                int segmentIndex = int.Parse(values[i].Substring(j, 1));
+                segments[segmentIndex].DOFade(1f, betweenDuration);
                 // Each lit segment fades out after a one-second delay, and the wait of
                 // pauseDuration plus betweenDuration lets it go before the next step.
-                segments[temp].DOFade(0f, betweenDuration).SetDelay(pauseDuration);
+                segments[segmentIndex].DOFade(0f, betweenDuration).SetDelay(pauseDuration);
             }
             yield return new WaitForSeconds(pauseDuration + betweenDuration);
         }

@@ -23,8 +23,8 @@ public class Level065Mouse : TapBehaviour
     /// </summary>
     private void Dialog()
     {
-        EngineEvent temp = new EngineEvent();
-        temp.AddAction(() => 
+        EngineEvent onWindowClose = new EngineEvent();
+        onWindowClose.AddAction(() => 
         {
             dialogId++;
             if (dialogId <= 2) Invoke("Dialog", 0.55f);
@@ -46,7 +46,7 @@ public class Level065Mouse : TapBehaviour
 
         // The handler is added on every step, including step 2 where no window is shown by this
         // code.
-        UICharacterWindow.Instance.AddedEvents(temp);
+        UICharacterWindow.Instance.AddedEvents(onWindowClose);
     }
 
     /// <summary>

@@ -53,15 +53,15 @@ public class Level070CellsController : TapBehaviour
         AudioManager.Instance.PlaySound("MenuClick");
         isMoving = true;
         // Randomly picks whether the L-path moves along x or along y first.
-        bool disType = UnityEngine.Random.Range(0, 2) == 0;
+        bool xFirst = UnityEngine.Random.Range(0, 2) == 0;
 
         // The two-square leg takes 0.4 s and the one-square leg 0.2 s. Either way the total move
         // time is 0.6 s.
-        var type = disType && Mathf.Abs(x - this.x) == 2 || !disType && Mathf.Abs(y - this.y) == 2 ? 0.4f : 0.2f;
-        horse.transform.DOMove(new Vector3(disType ? pos.x : horse.transform.position.x, !disType ? pos.y : horse.transform.position.y, pos.z), type)
+        var firstLegTime = xFirst && Mathf.Abs(x - this.x) == 2 || !xFirst && Mathf.Abs(y - this.y) == 2 ? 0.4f : 0.2f;
+        horse.transform.DOMove(new Vector3(xFirst ? pos.x : horse.transform.position.x, !xFirst ? pos.y : horse.transform.position.y, pos.z), firstLegTime)
             .OnComplete(delegate
             {
-                horse.transform.DOMove(pos, 0.6f - type).OnComplete(delegate
+                horse.transform.DOMove(pos, 0.6f - firstLegTime).OnComplete(delegate
             {
                 isMoving = false;
                 // Single & so both assignments always run. The position updates even when the goal

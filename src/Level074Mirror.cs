@@ -20,13 +20,13 @@ public class Level074Mirror : TapBehaviour
 		{
 			// Copied into a local so each closure keeps its own index instead of the loop
 			// variable.
-			byte cache = i;
+			byte candleIndex = i;
 			candles[i].onTap.AddAction(delegate
 			{
 				// A wrong candle resets progress to zero; it is compared with
 				// rightSequence[count], so count must stay below its length, and it completes
 				// before it could go past.
-				if (candles[cache].count == rightSequence[count])
+				if (candles[candleIndex].count == rightSequence[count])
 				{
 					AudioManager.Instance.PlaySound("Fire");
 					count++;

@@ -81,22 +81,22 @@ public class Level075Button : MonoBehaviour, IPointerClickHandler
 			{
 				AudioManager.Instance.PlaySound("Magic");
 
-				int full = cells.Length - 1;
-				// full ends on the highest index that isn't empty; count >= 2 makes sure one
+				int lastFilled = cells.Length - 1;
+				// lastFilled ends on the highest index that isn't empty; count >= 2 makes sure one
 				// exists.
-				for (; full >= 0; full--)
+				for (; lastFilled >= 0; lastFilled--)
 				{
-					if (!cells[full].Item.IsEmpty)
+					if (!cells[lastFilled].Item.IsEmpty)
 					{
 						break;
 					}
 				}
 				for (int i = 0; i < cells.Length; i++)
 				{
-					if (full != i) {
+					if (lastFilled != i) {
 						// Copy the shown parts before clearing the source, because HideAll resets
 						// isShowed.
-						cells[full].Item.Show(cells[i].Item.isShowed);
+						cells[lastFilled].Item.Show(cells[i].Item.isShowed);
 						cells[i].Item.HideAll();
 					}
 				}
@@ -109,16 +109,16 @@ public class Level075Button : MonoBehaviour, IPointerClickHandler
 		}
 		else if (!controller.IsFilled)
 		{
-			bool full = false;
+			bool anyComplete = false;
 			for (int i = 0; i < cells.Length; i++)
 			{
 				if (cells[i].Item.IsComplete)
 				{
-					full = true;
+					anyComplete = true;
 					break;
 				}
 			}
-			if (full)
+			if (anyComplete)
 			{
 				for (int i = 0; i < cells.Length; i++)
 				{

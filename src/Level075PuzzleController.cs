@@ -39,13 +39,13 @@ public class Level075PuzzleController : MonoBehaviour
 			return;
 		}
 
-		int where;
+		int partIndex;
 		do
 		{
-			where = UnityEngine.Random.Range(0, isShowed.Length);
-		} while (isShowed[where]);
+			partIndex = UnityEngine.Random.Range(0, isShowed.Length);
+		} while (isShowed[partIndex]);
 
-		isShowed[where] = true;
+		isShowed[partIndex] = true;
 
 		int cell;
 		// Retries until it finds an empty cell; if every cell holds parts this loop never ends.
@@ -54,7 +54,7 @@ public class Level075PuzzleController : MonoBehaviour
 			cell = UnityEngine.Random.Range(0, cells.Length);
 		} while (!cells[cell].Item.IsEmpty);
 
-		cells[cell].Item.Show((byte)where);
+		cells[cell].Item.Show((byte)partIndex);
 	}
 
 	public void CheckCells()

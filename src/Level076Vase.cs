@@ -7,7 +7,7 @@ public class Level076Vase : TapBehaviour
 	public SpriteRenderer broken;
 
 	private byte count;
-	private const byte @required = 3;
+	private const byte required = 3;
 	private const float fallTime = 0.3f;
 
 	public override void OnTap(Vector2 tapPosition)

@@ -53,8 +53,8 @@ public class Level081Beaty : ShakePhone
     /// </summary>
     private void Dialog()
     {
-        EngineEvent destroy = new EngineEvent();
-        destroy.AddAction(() => 
+        EngineEvent onWindowClose = new EngineEvent();
+        onWindowClose.AddAction(() => 
         {
             dialogId++;
 
@@ -81,7 +81,7 @@ public class Level081Beaty : ShakePhone
                     new Vector2(-1.15f, 1.7f), "LabelLevel081_3Notification", UICharacterPages.messagePage, UICharacterSprite.FLOWER);
                 break;           
         }
-        UICharacterWindow.Instance.AddedEvents(destroy);
+        UICharacterWindow.Instance.AddedEvents(onWindowClose);
     }
 
     public void AddColor(Level081Color color)

@@ -50,37 +50,37 @@ public class Level082Handler : MonoBehaviour, IPointerDownHandler, IDragHandler
     }
 
     Vector2 pos;
-    Vector2 v;
-    float a;
+    Vector2 direction;
+    float pointerAngle;
 
     public void OnDrag(PointerEventData eventData)
     {
         if (isPlaced && !isComplete)
         {
             pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            v = (pos - (Vector2)transform.position).normalized;
+            direction = (pos - (Vector2)transform.position).normalized;
 
             // Signed angle from straight up, in degrees from -180 to 180; positive when the
             // pointer is left of the pivot.
-            a = Mathf.Acos(Vector2.Dot(v, Vector2.up)) * Mathf.Rad2Deg;
-            a *= v.x > 0 ? -1 : 1;
+            pointerAngle = Mathf.Acos(Vector2.Dot(direction, Vector2.up)) * Mathf.Rad2Deg;
+            pointerAngle *= direction.x > 0 ? -1 : 1;
 
             // Steps of 90 degrees or more are ignored, so crossing the -180/180 seam adds nothing
             // instead of a jump near 360. Subtracting means clockwise turning increases
             // passedAngle.
-            passedAngle -= Mathf.Abs(a - angle) < 90 ? a - angle : 0;
+            passedAngle -= Mathf.Abs(pointerAngle - angle) < 90 ? pointerAngle - angle : 0;
 
             // Turning back below the start is clamped at zero, with the reference angle still
             // moved so the next step is measured from here.
             if (passedAngle < 0)
             {
                 passedAngle = 0;
-                angle = a;
+                angle = pointerAngle;
                 return;
             }
 
             transform.eulerAngles = new Vector3(0, 0, -passedAngle);
-            angle = a;
+            angle = pointerAngle;
 
 
             // Door rises linearly with the turn: 0.00666666666 per degree, so 360 degrees lifts it
@@ -107,12 +107,12 @@ public class Level082Handler : MonoBehaviour, IPointerDownHandler, IDragHandler
         if(isPlaced && !isPressed && !isComplete)
         {
             pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            v = (pos - (Vector2)transform.position).normalized;
+            direction = (pos - (Vector2)transform.position).normalized;
 
             // Sets the reference angle so the first drag step is measured from where the press
             // began.
-            angle = Mathf.Acos(Vector2.Dot(v, Vector2.up)) * Mathf.Rad2Deg;
-            angle *= v.x > 0 ? -1 : 1;
+            angle = Mathf.Acos(Vector2.Dot(direction, Vector2.up)) * Mathf.Rad2Deg;
+            angle *= direction.x > 0 ? -1 : 1;
 
             star.Complete();
             // isPressed blocks re-entry until the shake tween ends.

@@ -51,7 +51,7 @@ public class UICharacterWindow : UIWindow
 		});
 	}
 
-	public void ShowCharacter(Vector2 characterPosition, Vector2 messageWrapperPosition, string label, UICharacterPages page, UICharacterSprite spriteId)
+	public void ShowCharacter(Vector2 characterPosition, Vector2 messageWrapperPosition, string labelKey, UICharacterPages page, UICharacterSprite spriteId)
 	{
 		// PATRICK keeps whatever face it has; every other sprite starts from the normal face.
 		if(spriteId != UICharacterSprite.PATRICK)
@@ -72,7 +72,7 @@ public class UICharacterWindow : UIWindow
 		{
 			case UICharacterPages.messagePage:
 				pages[(int)page].SetActive(true);
-				this.label.labelKey = label;
+				this.label.labelKey = labelKey;
 				this.label.UpdateLabel();
 				charcher.position = characterPosition;
 				messageWrapper.position = messageWrapperPosition;

@@ -17,7 +17,7 @@ public class UICoinWindow : UIWindow
 		// Records coin state for the current level id.
 		PreferencesManager.Instance.SetCoinState(GameManager.Instance.currentLocationController.GetLevelID());
 
-		int oldBalance = PreferencesManager.Instance.GetBalance();
+		int newBalance = PreferencesManager.Instance.GetBalance();
 
 		// Zero or less means a random reward; the int Range excludes 10, giving 3 to 9.
 		if(this.CoinsCount <= 0)
@@ -25,7 +25,7 @@ public class UICoinWindow : UIWindow
 			this.CoinsCount = Random.Range(3, 10);
 		}
 
-		oldBalance += this.CoinsCount;
+		newBalance += this.CoinsCount;
 
 		addLabel.text = string.Format("+{0}", this.CoinsCount.ToString());
 
@@ -41,7 +41,7 @@ public class UICoinWindow : UIWindow
 		});
 		addLabel.transform.DOLocalMoveY(addLabel.transform.localPosition.y + 10f, 0.5f);
 
-		PreferencesManager.Instance.SetBalance(oldBalance);
+		PreferencesManager.Instance.SetBalance(newBalance);
 		balance.UpdateBalance();
 		balance.transform.DOShakeScale(0.2f, 0.2f, 10);
 	}

@@ -97,10 +97,10 @@ public class UIMainMenuButton : UIButton
         }
     }
 
-    private Vector2 GetCoordinate(int r, float f)
+    private Vector2 GetCoordinate(int radius, float angle)
     {
         // A radius of 1 gives a circle of 100 units.
-        return new Vector2(r * Mathf.Sin(f) * 100, r * Mathf.Cos(f) * 100);
+        return new Vector2(radius * Mathf.Sin(angle) * 100, radius * Mathf.Cos(angle) * 100);
     }
 
     public void OpenMoreGamesWindow()

@@ -61,9 +61,7 @@ public class Level020Brick : TapBehaviour
     public void Hide()
     {
         star.Complete();
-        var mat = light.GetComponent<SpriteRenderer>();
-        mat.DOFade(0, hideTime);
-        var rend = GetComponent<SpriteRenderer>();
-        rend.DOFade(0, hideTime);
+        light.GetComponent<SpriteRenderer>().DOFade(0, hideTime);
+        GetComponent<SpriteRenderer>().DOFade(0, hideTime);
     }
 }

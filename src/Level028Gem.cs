@@ -52,7 +52,6 @@ public class Level028Gem : TapBehaviour {
     }
 
     private void SetColor(){
-        SpriteRenderer rend = GetComponent<SpriteRenderer>();
-        rend.sprite = sprites[(byte)currentColor];
+        GetComponent<SpriteRenderer>().sprite = sprites[(byte)currentColor];
     }
 }

@@ -53,7 +53,7 @@ public class Level047Place : TapBehaviour
         // перемещение, если список пустой и тапут уже есть, либо список не пустой, т.е. выполнятся также, как и с пустым списком
         if (placeController.tempPlace != null && chairStack.Count == 0 ||
             placeController.tempPlace != null &&
-            (int) placeController.tempPlace.chairStack.Peek().type < (int) chairStack.Peek().type)
+            placeController.tempPlace.chairStack.Peek().type < chairStack.Peek().type)
         {
             if (star != null)
             {

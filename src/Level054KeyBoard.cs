@@ -20,10 +20,9 @@ public class Level054KeyBoard : Keyboard
 							 opened.SetActive(true);
 							 for (var i = 0; i < butterflies.Length; i++)
 							 {
-								 var farAgae = i;
 								 // Even-indexed butterflies fly up and right, odd ones up and
 								 // left, each moving 1.5 units.
-								 butterflies[i].DOMove(butterflies[i].position + new Vector3(farAgae % 2 == 0 ? 1.5f : -1.5f, 1.5f, 0), 0.3f);
+								 butterflies[i].DOMove(butterflies[i].position + new Vector3(i % 2 == 0 ? 1.5f : -1.5f, 1.5f, 0), 0.3f);
 								 butterflies[i].GetComponent<SpriteRenderer>().DOFade(0, 0.3f);
 							 }
 

@@ -57,12 +57,12 @@ public class Level055FlowerPart : TapBehaviour
 	{
 		switch (currentColor)
 		{
-			case Level055FlowerColor.Purple: rend.DOColor((Color)new Color32(200, 50, 160, (byte)(!isTransparent ? 255 : 0)), 0.3f); break;
-			case Level055FlowerColor.Blue: rend.DOColor((Color)new Color32(50, 190, 220, (byte)(!isTransparent ? 255 : 0)), 0.3f); break;
-			case Level055FlowerColor.Pink: rend.DOColor((Color)new Color32(255, 125, 160, (byte)(!isTransparent ? 255 : 0)), 0.3f); break;
-			case Level055FlowerColor.Greeny: rend.DOColor((Color)new Color32(125, 200, 35, (byte)(!isTransparent ? 255 : 0)), 0.3f); break;
-			case Level055FlowerColor.Red: rend.DOColor((Color)new Color32(220, 0, 0, (byte)(!isTransparent ? 255 : 0)), 0.3f); break;
-			case Level055FlowerColor.Green: rend.DOColor((Color)new Color32(0, 160, 60, (byte)(!isTransparent ? 255 : 0)), 0.3f); break;
+			case Level055FlowerColor.Purple: rend.DOColor(new Color32(200, 50, 160, (byte)(!isTransparent ? 255 : 0)), 0.3f); break;
+			case Level055FlowerColor.Blue: rend.DOColor(new Color32(50, 190, 220, (byte)(!isTransparent ? 255 : 0)), 0.3f); break;
+			case Level055FlowerColor.Pink: rend.DOColor(new Color32(255, 125, 160, (byte)(!isTransparent ? 255 : 0)), 0.3f); break;
+			case Level055FlowerColor.Greeny: rend.DOColor(new Color32(125, 200, 35, (byte)(!isTransparent ? 255 : 0)), 0.3f); break;
+			case Level055FlowerColor.Red: rend.DOColor(new Color32(220, 0, 0, (byte)(!isTransparent ? 255 : 0)), 0.3f); break;
+			case Level055FlowerColor.Green: rend.DOColor(new Color32(0, 160, 60, (byte)(!isTransparent ? 255 : 0)), 0.3f); break;
 		}
 	}
 }

@@ -8,7 +8,6 @@ public class Level057Coin : MonoBehaviour
 	public Coin coin;
 	private void Start()
 	{
-		var book = GetComponent<Level057Book>();
-		book.onTap.AddAction(coin.ShowCoin);
+		GetComponent<Level057Book>().onTap.AddAction(coin.ShowCoin);
 	}
 }

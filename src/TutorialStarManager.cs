@@ -17,8 +17,7 @@ public class TutorialStarManager : MonoBehaviour
 	/// </summary>
 	public void SwitchStars ()
 	{
-		bool state = PreferencesManager.Instance.GetTutorialStarsState ();
-		PreferencesManager.Instance.SetTutorialStarsState (!state);
+		PreferencesManager.Instance.SetTutorialStarsState (!PreferencesManager.Instance.GetTutorialStarsState ());
 		TutorialStar.UpdateShownStars ();
 	}
 }

@@ -75,13 +75,11 @@ public class UILevelsController : MonoBehaviour
                     stageID -= 1;
                 }
 
-                float toSet = 0;
-
                 // Negating the stage and button offsets scrolls the map so that button sits at the
                 // origin; levels 45 and 55 use fixed targets instead.
-                toSet = -stages[stageID].transform.localPosition.y - buttons[lastOpenedLevel - 1].transform.localPosition.y;
+                float targetY = -stages[stageID].transform.localPosition.y - buttons[lastOpenedLevel - 1].transform.localPosition.y;
 
-                transform.DOLocalMoveY(toSet - 100, 1).SetDelay(1).SetEase(Ease.InOutExpo);
+                transform.DOLocalMoveY(targetY - 100, 1).SetDelay(1).SetEase(Ease.InOutExpo);
             }
         }
     }

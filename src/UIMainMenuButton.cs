@@ -86,10 +86,8 @@ public class UIMainMenuButton : UIButton
     {
         if (isShow)
         {
-            Vector2 coordinate = GetCoordinate(1, rad);
-
             // Each button starts 0.05 seconds after the previous one, giving a staggered fan.
-            buttons[id].DOLocalMove(coordinate, 0.1f).SetDelay(0.05f * id);
+            buttons[id].DOLocalMove(GetCoordinate(1, rad), 0.1f).SetDelay(0.05f * id);
         }
         else
         {

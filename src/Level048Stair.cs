@@ -32,7 +32,7 @@ public class Level048Stair : TapBehaviour
         // opened.
         GetComponent<Collider2D>().enabled = false;
         GetComponent<SpriteRenderer>().DOFade(1, fadeTime);
-        transform.DOShakePosition(shakeStrength, new Vector3(shakeStrength, shakeStrength), 10, 90);
+        transform.DOShakePosition(0.3f, new Vector3(shakeStrength, shakeStrength), 10, 90);
 
         if (next != null)
         {

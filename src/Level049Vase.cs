@@ -16,8 +16,8 @@ public class Level049Vase : MonoBehaviour
     {
         AudioManager.Instance.PlaySound("Combine");
         
-        vitrage.DOFade(0, 0.5f);
-        inGlass.DOFade(1, 0.5f);
+        vitrage.DOFade(0, fadeTime);
+        inGlass.DOFade(1, fadeTime);
         
     }
 }

@@ -82,6 +82,6 @@ public class Level050Frame : MonoBehaviour
         }
 
         // затемняем раму
-        GetComponent<SpriteRenderer>().DOFade(0, 1).OnComplete(controller.CompleteLevel);
+        GetComponent<SpriteRenderer>().DOFade(0, showTime).OnComplete(controller.CompleteLevel);
     }
 }

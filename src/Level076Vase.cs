@@ -25,7 +25,7 @@ public class Level076Vase : TapBehaviour
 				// tween target stays valid.
 				GetComponent<SpriteRenderer>().color = Color.clear;
 				broken.DOFade(1, fallTime);
-				broken.transform.DOShakeScale(fallTime, new Vector3(fallTime, fallTime));
+				broken.transform.DOShakeScale(fallTime, new Vector3(0.3f, 0.3f));
 				key.GetComponent<SpriteRenderer>().DOFade(1, fallTime);
 				key.transform.DOMoveX(-1, fallTime).OnComplete(delegate
 				{

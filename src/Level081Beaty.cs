@@ -13,7 +13,7 @@ public class Level081Beaty : ShakePhone
     public LocationController controller;
 
     byte count;
-    const float shakeTime = 0.3f;
+    const float fadeTime = 0.3f;
 
     int dialogId;
 
@@ -38,12 +38,12 @@ public class Level081Beaty : ShakePhone
 
             for (int i = 0; i < parts.Length; i++)
             {
-                parts[i].DOFade(1, shakeTime);
+                parts[i].DOFade(1, fadeTime);
             }
 
-            red.DOFade(0, shakeTime);
-            pink.DOFade(0, shakeTime);
-            yellow.DOFade(0, shakeTime).OnComplete(controller.CompleteLevel);
+            red.DOFade(0, fadeTime);
+            pink.DOFade(0, fadeTime);
+            yellow.DOFade(0, fadeTime).OnComplete(controller.CompleteLevel);
         };
     }
 
@@ -90,16 +90,15 @@ public class Level081Beaty : ShakePhone
         {
             case Level081Color.Red:
                 red.DOFade(1, 0.4f);
-                // shakeTime is reused here as the shake strength, 0.3 on x and y.
-                red.transform.DOShakeScale(0.4f, new Vector3(shakeTime, shakeTime, 0), 10, 90, true);
+                red.transform.DOShakeScale(0.4f, new Vector3(0.3f, 0.3f, 0), 10, 90, true);
                 break;
             case Level081Color.Pink:
                 pink.DOFade(1, 0.4f);
-                pink.transform.DOShakeScale(0.4f, new Vector3(shakeTime, shakeTime, 0), 10, 90, true);
+                pink.transform.DOShakeScale(0.4f, new Vector3(0.3f, 0.3f, 0), 10, 90, true);
                 break;
             case Level081Color.Yellow:
                 yellow.DOFade(1, 0.4f);
-                yellow.transform.DOShakeScale(0.4f, new Vector3(shakeTime, shakeTime, 0), 10, 90, true);
+                yellow.transform.DOShakeScale(0.4f, new Vector3(0.3f, 0.3f, 0), 10, 90, true);
                 break;
         }
 

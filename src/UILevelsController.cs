@@ -68,9 +68,9 @@ public class UILevelsController : MonoBehaviour
             {
                 // Levels are 1-based, nine per stage: level 18 gives 18/9 = 2, and since 18 % 9 ==
                 // 0 it drops to stage 1; level 19 gives stage 2.
-                var stageID = lastOpenedLevel / 9;
+                var stageID = lastOpenedLevel / maxLevelOnStage;
 
-                if (lastOpenedLevel % 9 == 0)
+                if (lastOpenedLevel % maxLevelOnStage == 0)
                 {
                     stageID -= 1;
                 }

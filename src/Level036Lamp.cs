@@ -48,7 +48,7 @@ public class Level036Lamp : FreeDrag
             for (int i = 0; i < numbers.Length; i++)
             {
                 float distance = Vector2.Distance(transform.position, numbers[i].transform.position);
-                // Alpha is 2 - distance, so numbers start appearing within 1 unit and are fully
+                // Alpha is 2 - distance, so numbers start appearing within 2 units and are fully
                 // opaque at 1 unit or closer.
                 if (distance < 2)
                 {
